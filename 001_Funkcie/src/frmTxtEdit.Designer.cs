@@ -41,7 +41,7 @@ namespace Funkcie
             this.fontDialog1 = new System.Windows.Forms.FontDialog();
             this.colorDialog1 = new System.Windows.Forms.ColorDialog();
             this.panelPage = new System.Windows.Forms.Panel();
-            this.rtbAdvTextedit = new RtbExtended.RtbExtended();
+            this.rtbAdvTextedit = new Funkcie.AdvRichTextBox();
             this.pageSetupDialog1 = new System.Windows.Forms.PageSetupDialog();
             this.printDocument1 = new System.Drawing.Printing.PrintDocument();
             this.saveFileDialog1 = new System.Windows.Forms.SaveFileDialog();
@@ -290,7 +290,7 @@ namespace Funkcie
             // 
             this.rtbAdvTextedit.Location = new System.Drawing.Point(3, 3);
             this.rtbAdvTextedit.Name = "rtbAdvTextedit";
-            this.rtbAdvTextedit.SelectionAlignment = RtbExtended.TextAlign.Left;
+            this.rtbAdvTextedit.SelectionAlignment = Funkcie.TextAlign.Left;
             this.rtbAdvTextedit.Size = new System.Drawing.Size(494, 177);
             this.rtbAdvTextedit.TabIndex = 4;
             this.rtbAdvTextedit.Text = "";
@@ -372,7 +372,7 @@ namespace Funkcie
         private System.Windows.Forms.PrintDialog printDialog1;
         private System.Drawing.Printing.PrintDocument printDocument1;
         private System.Windows.Forms.ToolStripButton tsBtnPrintPrev;
-        private RtbExtended.RtbExtended rtbAdvTextedit;
+        private Funkcie.AdvRichTextBox rtbAdvTextedit;
         private System.Windows.Forms.PrintPreviewDialog printPreviewDialog1;
     }
 }

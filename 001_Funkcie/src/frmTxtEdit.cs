@@ -176,7 +176,7 @@ namespace Funkcie
         // zarovnanie do bloku
         private void tsBtnAlignJustify_Click(object sender, EventArgs e)
         {
-            rtbAdvTextedit.SelectionAlignment = RtbExtended.TextAlign.Justified;
+            rtbAdvTextedit.SelectionAlignment = Funkcie.TextAlign.Justify;
             if (tsBtnAlignJustify.Checked)
             {
                 // CheckOnClick has already toggled Checked before Click fires, so the other
@@ -189,7 +189,7 @@ namespace Funkcie
         // zarovnanie vlavo
         private void tsBtnAlignLeft_Click(object sender, EventArgs e)
         {
-            rtbAdvTextedit.SelectionAlignment = RtbExtended.TextAlign.Left;
+            rtbAdvTextedit.SelectionAlignment = Funkcie.TextAlign.Left;
             if (tsBtnAlignLeft.Checked)
             {
                 tsBtnAlignJustify.Checked = tsBtnAlignRight.Checked = tsBtnAlignCenter.Checked = !tsBtnAlignLeft.Checked;
@@ -199,7 +199,7 @@ namespace Funkcie
         // zarovnanie na stred
         private void tsBtnAlignCenter_Click(object sender, EventArgs e)
         {
-            rtbAdvTextedit.SelectionAlignment = RtbExtended.TextAlign.Center;
+            rtbAdvTextedit.SelectionAlignment = Funkcie.TextAlign.Center;
             if (tsBtnAlignCenter.Checked)
             {
                 tsBtnAlignJustify.Checked = tsBtnAlignRight.Checked = tsBtnAlignLeft.Checked = !tsBtnAlignCenter.Checked;
@@ -209,7 +209,7 @@ namespace Funkcie
         // zarovnanie vpravo
         private void tsBtnAlignRight_Click(object sender, EventArgs e)
         {
-            rtbAdvTextedit.SelectionAlignment = RtbExtended.TextAlign.Right;
+            rtbAdvTextedit.SelectionAlignment = Funkcie.TextAlign.Right;
             if (tsBtnAlignRight.Checked)
             {
                 tsBtnAlignJustify.Checked = tsBtnAlignLeft.Checked = tsBtnAlignCenter.Checked = !tsBtnAlignRight.Checked;

@@ -2424,53 +2424,7 @@ namespace GeoTab5
         /// </summary>
         public string NormParcStr(string cpa, string povod)
         {
-            string cpan = string.Empty;
-
-            // An empty number or an empty origin gives an empty key rather than a padded one, so
-            // callers can treat "" as no parcel.
-            if (String.IsNullOrEmpty(cpa) || String.IsNullOrEmpty(povod))
-            {
-                cpan = "";
-            }
-            else
-            {
-                char chSam = '0';
-                Char[] cOdd = { '-', '/' };
-
-                string minR = "-";
-                // A missing dash prefix is filled in as "0-", so the first split part is always
-                // the prefix and the later parts line up with the widths in lPd.
-                cpa = ((cpa.Contains(minR) ? "" : chSam + "-") + cpa).Trim();
-
-                string[] cpaT = cpa.Split(cOdd);
-                string[] cpaS = { "", "", "", "" };
-
-                int[] lPd = { 2, 5, 3, 1 };
-
-                // More than four parts after splitting would index past lPd and throw, so only
-                // numbers with at most three separators are accepted.
-                for (int i = 0; i < cpaT.Length; i++)
-                {
-                    // A part longer than its width is left empty rather than truncated. An
-                    // oversized number therefore yields a key with a missing segment, not a wrong
-                    // one.
-                    if (cpaT[i].Length <= lPd[i])
-                    {
-                        cpaS[i] = cpaT[i].PadLeft(lPd[i], chSam);
-                    }
-                }
-                if (cpaT.Length < cpaS.Length)
-                {
-                    for (int i = cpaT.Length; i <= cpaS.Length - 1; i++)
-                    {
-                        cpaS[i] = string.Empty.PadLeft(lPd[i], chSam);
-                    }
-                }
-
-                cpan = cpaS[1] + cpaS[2] + cpaS[3] + cpaS[0] + povod;
-            }
-
-            return cpan;
+            return new Funkcie.Upravy().NormParcStr(cpa, povod);
         }
 
         /// <summary>
