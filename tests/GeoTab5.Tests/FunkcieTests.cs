@@ -24,6 +24,23 @@ namespace GeoTab5.Tests
         }
 
         [Fact]
+        public void MapiHandsTheMailToTheClient()
+        {
+            string log = Path.Combine(Path.GetTempPath(), "mapi_" + Guid.NewGuid().ToString("N") + ".log");
+            Environment.SetEnvironmentVariable("MAPI32_STUB_LOG", log);
+            var m = new MAPI();
+            m.AddRecipientTo("geodet@example.sk");
+            m.AddAttachment("/tmp/protokol.rtf");
+            Assert.Equal(0, m.SendMailPopup("KU0001 Kontrola", "Protokol v prílohe."));
+            string text = File.ReadAllText(log);
+            Assert.Contains("subject: KU0001 Kontrola", text);
+            Assert.Contains("to: SMTP:geodet@example.sk", text);
+            Assert.Contains("attachment: /tmp/protokol.rtf", text);
+            Assert.Contains("flags: 9", text);
+            File.Delete(log);
+        }
+
+        [Fact]
         public void UpravyParcelNumbers()
         {
             Assert.Equal("1234/5", Upravy.cpstr(1234005 * 100UL));
@@ -145,6 +162,61 @@ namespace GeoTab5.Tests
                 f.Close();
                 File.Delete(path);
             }
+        }
+    }
+}
+namespace GeoTab5.Tests
+{
+    public class VgiCheckTests
+    {
+        internal static string Codebook()
+        {
+            return SqlCeTests.NewDb(
+                "CREATE TABLE vgiFiles (subor nvarchar(2), vrstvy nvarchar(200))",
+                "INSERT INTO vgiFiles VALUES ('KN', 'KLADPAR,ZAPPAR,ZNACKY')",
+                "CREATE TABLE vgiLayers (vrstva nvarchar(10), typ nvarchar(10), znacky nvarchar(1), kluc nvarchar(50), parcis nvarchar(10), atributy nvarchar(50))",
+                "INSERT INTO vgiLayers VALUES ('KLADPAR', 'OBJ', '1', '', 'PARCIS', 'PARCIS')",
+                "CREATE TABLE vgiSymboly (drp tinyint, pkk nvarchar(50), sym nvarchar(50))",
+                "INSERT INTO vgiSymboly VALUES (13, ';16;18;', ';2;')",
+                "CREATE TABLE vymOdch (mapaKod tinyint, mierka nvarchar(10), a numeric(6,2), b numeric(6,2))",
+                "INSERT INTO vymOdch VALUES (1, '1000', 0.3, 0.0)");
+        }
+
+        internal static string Vgi(string scale, string parcel)
+        {
+            string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "TEST01_" + Guid.NewGuid().ToString("N") + ".vgi");
+            System.IO.File.WriteAllLines(file, new[] {
+                "&V TEST01 YX",
+                "&R 1000.00 2000.00 1100.00 2100.00 " + scale,
+                "&O KLADPAR 1",
+                "&A PARCIS=" + parcel,
+                "&L P 1000.00 2000.00 S=2",
+                "N 1000.00 2010.00",
+                "N 1010.00 2010.00",
+                "N 1010.00 2000.00",
+                "N 1000.00 2000.00",
+                "&K" });
+            return file;
+        }
+
+        [Fact]
+        public void CheckVgiReadsTheDrawingAndComparesAreas()
+        {
+            string cis = Codebook();
+            string gp = SqlCeTests.NewDb("CREATE TABLE TS_VYMPAR (cpan nvarchar(12), drn tinyint, cpa nvarchar(20), vym int, drp tinyint, pkk smallint, riesena int)",
+                "INSERT INTO TS_VYMPAR VALUES ('012340050001', 1, '1234/5', 100, 13, 18, NULL)");
+            var chk = new vgiCheck { NameVgi = "TEST01", mapaKnUo = 1, mapaCisNecis = 1, mierkaKN = "1000", mierkaUO = "2880", conCis = new SqlCeConnection(cis) };
+            Assert.Equal("", chk.CheckVgi(Vgi("1000", "1234/5")));
+            Assert.Empty(chk.errListProp);
+            Assert.Equal("012340050001", chk.dtVgiVym.Rows[0]["cpan"]);
+            chk.doplnTab(new SqlCeConnection(gp), new SqlCeConnection(cis), "TS_VYMPAR");
+            Assert.True(chk.errListProp.Count == 0, string.Join("\n", chk.errListProp));
+            Assert.Equal(100, chk.dtVgiVym.Rows[0]["vymVgi"]);
+
+            var bad = new vgiCheck { NameVgi = "TEST01", mapaKnUo = 1, mapaCisNecis = 1, mierkaKN = "1000", mierkaUO = "2880", conCis = new SqlCeConnection(cis) };
+            bad.CheckVgi(Vgi("2000", "1234/5"));
+            Assert.Contains(bad.errListProp, s => s.StartsWith("Mierka vo vete rozsahu výkresu (2000)"));
+            Assert.Equal("Zadaný súbor neexistuje. ", bad.CheckVgi("/nie/je.vgi"));
         }
     }
 }
