@@ -575,8 +575,8 @@ namespace BRADARIX
 
             // Kn2Resultset gets the worker so it can report progress. A non-empty result string is
             // the list of load errors, and an empty string means the load had no errors. The
-            // settings below are saved in both cases, so the module switches to this cadastral
-            // area even when the load had errors.
+            // settings below are saved in both cases when the source exists, so the module
+            // switches to this cadastral area even when the load had errors.
             e.Result = fnc.Kn2Resultset(cku, dataPath, fmt, filNm, bwAsync);
             string eRet = e.Result.ToString();
 
@@ -596,13 +596,16 @@ namespace BRADARIX
                 Properties.Settings.Default.Errors = eRet;
             }
 
-            // These settings are written only after the load returns. Until then CisloKU still
-            // holds the previous area, so calls that compare cku against it still see the old
-            // area.
-            Properties.Settings.Default.CisloKU = cku;
-            Properties.Settings.Default.NazovKU = kuName;
-            Properties.Settings.Default.DefaultDataDir = dataPath;
-            Properties.Settings.Default.Save();
+            // These settings are written only after the load returns, and only when the source
+            // was there to be read. Until then CisloKU still holds the previous area, so calls
+            // that compare cku against it still see the old area.
+            if (fmt == 1 ? System.IO.File.Exists(filNm) : System.IO.Directory.Exists(dataPath))
+            {
+                Properties.Settings.Default.CisloKU = cku;
+                Properties.Settings.Default.NazovKU = kuName;
+                Properties.Settings.Default.DefaultDataDir = dataPath;
+                Properties.Settings.Default.Save();
+            }
 
         }
 

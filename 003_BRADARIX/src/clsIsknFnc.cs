@@ -48,9 +48,9 @@ namespace BRADARIX
             string kuName = "";
             string queri = "Select [nazov] From [reku] Where [cisku] = " + cku;
             SqlCeCommand comand = new SqlCeCommand(queri, conCdb);
-            conCdb.Open();
             try
             {
+                conCdb.Open();
                 kuName = comand.ExecuteScalar().ToString().Trim();
             }
             catch
@@ -483,8 +483,8 @@ namespace BRADARIX
                         {
                             gru = ln.Replace(filterHead, "").Trim();
                             // Groups that are not in the map are skipped up to their ..KONTROLA
-                            // line. After the skip, ln holds that closing line, so the ..POLOZKY
-                            // check below does not fire for it.
+                            // line, and the loop's i++ carries on after it. After the skip, ln
+                            // holds that closing line, so the ..POLOZKY check below does not fire.
                             if (!Szamenik.ContainsKey(gru))
                             {
                                 for (int ii = i; ii < arLines.Length; ii++)
@@ -492,7 +492,7 @@ namespace BRADARIX
                                     ln = arLines[ii].TrimEnd();
                                     if (ln.ToUpper().StartsWith("..KONTROLA"))
                                     {
-                                        i = ii + 1;
+                                        i = ii;
                                         break;
                                     }
                                 }
@@ -522,9 +522,9 @@ namespace BRADARIX
                             }
                             iline = i + 1;
                             resu += readGroup(tbl, fld, iline, bw);
-                            // This carries on after the ..KONTROLA line that readGroup stopped at.
-                            // The loop's own i++ then moves one line further.
-                            i = iline;
+                            // The loop's own i++ carries on at the line after the ..KONTROLA line
+                            // that readGroup stopped at.
+                            i = iline - 1;
                         }
                     }
                 }

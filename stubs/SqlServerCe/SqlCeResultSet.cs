@@ -67,7 +67,7 @@ namespace System.Data.SqlServerCe
                         foreach (var v in raw)
                         {
                             var row = new object[n];
-                            for (int i = 0; i < n; i++) row[i] = SqlCeSql.Convert(v[i + first], types[i]);
+                            for (int i = 0; i < n; i++) row[i] = SqlCeSql.Scale(SqlCeSql.Convert(v[i + first], types[i]), declared[i]);
                             rows.Add(row);
                             rowIds.Add(first == 1 ? Convert.ToInt64(v[0]) : -1);
                         }

@@ -171,6 +171,14 @@ namespace System.Data.SqlServerCe
             catch (OverflowException) { return v; }
         }
 
+        /// <summary>A numeric(p,s) value as SQL Server Compact stores it: rounded to s places.</summary>
+        public static object Scale(object v, string declared)
+        {
+            if (!(v is decimal)) return v;
+            var m = Regex.Match(declared ?? "", @"^\s*(numeric|decimal)\s*\(\s*\d+\s*,\s*(\d+)\s*\)", RegexOptions.IgnoreCase);
+            return m.Success ? Math.Round((decimal)v, int.Parse(m.Groups[2].Value), MidpointRounding.AwayFromZero) : v;
+        }
+
         /// <summary>Wraps an SQLite error as SQL Server Compact reports it.</summary>
         public static SqlCeException Wrap(SQLiteException e)
         {

@@ -1,0 +1,17 @@
+-- The ISKN database (CodebookKN.sdf, through the SQL Server Compact replacement an SQLite file):
+-- one cadastral area's data imported by clsIsknFnc, and the area codebook reku for getKuName.
+CREATE TABLE Parcely (cpa bigint, cpatxt nvarchar(20) COLLATE NOCASE, vym int, drp tinyint, pkk smallint, clv int, ump tinyint, clm int, pvz int, don smallint, drv tinyint, spn tinyint, lvPerc numeric(9,4));
+CREATE INDEX Parcely__cpa ON Parcely (cpa);
+CREATE TABLE ParcelyE (cpa bigint, cpu tinyint, cpatxt nvarchar(20) COLLATE NOCASE, vym int, drp tinyint, clv int, ump tinyint, clm int, pvz int, don smallint, drv tinyint, spn tinyint, ndp nvarchar(60) COLLATE NOCASE, prp nvarchar(60) COLLATE NOCASE, lvPerc numeric(9,4));
+CREATE INDEX ParcelyE__cpa ON ParcelyE (cpa, cpu);
+CREATE TABLE Stavby (cpa bigint, clv int, pec int, drs smallint, pkk nvarchar(40) COLLATE NOCASE, ums tinyint, don smallint);
+CREATE TABLE Vlastnici (clv int, pcs smallint, cit bigint, men bigint, vla nvarchar(150) COLLATE NOCASE, ico bigint, rci bigint, sta smallint, stb smallint, kpv tinyint, tuc tinyint, pvz int);
+CREATE TABLE Pov_katuz (ump tinyint, npk nvarchar(60) COLLATE NOCASE);
+CREATE TABLE Byty (civ nvarchar(40) COLLATE NOCASE, cip int, cib smallint, cit bigint, men bigint, clv int, pcs smallint);
+CREATE TABLE Prav_vzt (clv int, pcs smallint, cde tinyint, poz ntext COLLATE NOCASE);
+CREATE TABLE reku (cisku int PRIMARY KEY, nazov nvarchar(40) COLLATE NOCASE, sku nvarchar(3) COLLATE NOCASE, cisob int);
+INSERT INTO reku VALUES (800001, 'Staré Mesto', 'SME', 582000);
+INSERT INTO reku VALUES (804959, 'Nivy', 'NIV', 529320);
+INSERT INTO reku VALUES (805556, 'Petržalka', 'PET', 529460);
+INSERT INTO reku VALUES (808156, 'Košice-Staré Mesto', 'KSM', 598186);
+INSERT INTO reku VALUES (846791, 'Trnava', 'TRN', 506745);
