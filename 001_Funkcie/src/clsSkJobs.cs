@@ -14,9 +14,9 @@ namespace Funkcie
         public uint geli()
         {
             string sfuid = crdec.decryptStringFromBytes_AES( "" );
-            uint sfuid_uint = UInt32.Parse( sfuid );
+            uint sfuid_uint; UInt32.TryParse( sfuid, out sfuid_uint );
             string uid = crdec.decryptStringFromBytes_AES( "" );
-            uint uid_uint = UInt32.Parse( uid );
+            uint uid_uint; UInt32.TryParse( uid, out uid_uint );
             byte[] uid_yyy = getsfk();
 
             uint getlicR = sk.SFNTGetLicense( uid_uint, uid_yyy, sfuid_uint, 32 );

@@ -96,10 +96,10 @@ namespace GeoTab5
 		void GeoTab_Load(object sender, EventArgs e)
 		{
 			mnEnabDisab(false);	//všetky položky menu sú nepoužiteľné
-			bool cnfirslwd = GeoTab5.Properties.Settings.Default.CisGpDb;
-			bool cnfirsipa = GeoTab5.Properties.Settings.Default.CisGpDbNet;
-			bool cnfiislwd = GeoTab5.Properties.Settings.Default.CisKnDb;
-			bool cnfiiisipa = GeoTab5.Properties.Settings.Default.CisKnDbNet;
+			string cnfirslwd = GeoTab5.Properties.Settings.Default.CisGpDb;
+			string cnfirsipa = GeoTab5.Properties.Settings.Default.CisGpDbNet;
+			string cnfiislwd = GeoTab5.Properties.Settings.Default.CisKnDb;
+			string cnfiiisipa = GeoTab5.Properties.Settings.Default.CisKnDbNet;
 			//**************************************************
 			if (comArgs==""){
 				clsDefendGt dfGt = new clsDefendGt();

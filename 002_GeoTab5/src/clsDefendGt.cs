@@ -11,7 +11,7 @@ namespace GeoTab5
         #region prv state
 
         private clsSkJobs skJob = new clsSkJobs();
-        private HardwareKeyDevice sk = new HardwareKeyDevice();
+        private clsSK sk = new clsSK();
         private clsCrDec2 crdcr = new clsCrDec2();
 
         #endregion prv state

@@ -9,9 +9,9 @@ CREATE TABLE Vlastnici (clv int, pcs smallint, cit bigint, men bigint, vla nvarc
 CREATE TABLE Pov_katuz (ump tinyint, npk nvarchar(60) COLLATE NOCASE);
 CREATE TABLE Byty (civ nvarchar(40) COLLATE NOCASE, cip int, cib smallint, cit bigint, men bigint, clv int, pcs smallint);
 CREATE TABLE Prav_vzt (clv int, pcs smallint, cde tinyint, poz ntext COLLATE NOCASE);
-CREATE TABLE reku (cisku int PRIMARY KEY, nazov nvarchar(40) COLLATE NOCASE, sku nvarchar(3) COLLATE NOCASE, cisob int);
-INSERT INTO reku VALUES (800001, 'Staré Mesto', 'SME', 582000);
-INSERT INTO reku VALUES (804959, 'Nivy', 'NIV', 529320);
-INSERT INTO reku VALUES (805556, 'Petržalka', 'PET', 529460);
-INSERT INTO reku VALUES (808156, 'Košice-Staré Mesto', 'KSM', 598186);
-INSERT INTO reku VALUES (846791, 'Trnava', 'TRN', 506745);
+-- The area codebooks, as in the program's codebook database (Aktualizácia číselníkov fills both).
+CREATE TABLE rekr (ckr int NOT NULL PRIMARY KEY, nkr nvarchar(40) COLLATE NOCASE);
+CREATE TABLE reok (okres int NOT NULL PRIMARY KEY, nazov nvarchar(40) COLLATE NOCASE, ckr int);
+CREATE TABLE reob (obec int NOT NULL PRIMARY KEY, nazov nvarchar(60) COLLATE NOCASE, okres int);
+CREATE TABLE reku (cisku int NOT NULL PRIMARY KEY, nazov nvarchar(40) COLLATE NOCASE, sku nvarchar(3) COLLATE NOCASE, pcr int, cisob int, okres int);
+INSERT INTO reku VALUES (800001,'Staré Mesto','SME',1,582000,101),(804959,'Nivy','NIV',2,529320,102),(805556,'Petržalka','PET',3,529460,105),(846791,'Trnava','TRN',4,506745,207),(808156,'Košice-Staré Mesto','KSM',5,598186,802);

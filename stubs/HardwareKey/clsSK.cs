@@ -19,3 +19,21 @@ namespace Funkcie
         public uint SFNTReadInteger(int featureId, out uint value) { value = 0; return SP_UNIT_NOT_FOUND; }
     }
 }
+
+namespace Funkcie
+{
+    /// <summary>The second key's API: every call finds no key.</summary>
+    public static class clsSpApi
+    {
+        /// <summary>Status the API gives when no key is found.</summary>
+        public const int SP_UNIT_NOT_FOUND = 3;
+
+        /// <summary>The API's work packet.</summary>
+        public static byte[] packet = new byte[4112];
+
+        public static int RNBOsproFormatPacket(byte[] packet, int size) { return 0; }
+        public static int RNBOsproInitialize(byte[] packet) { return SP_UNIT_NOT_FOUND; }
+        public static int RNBOsproFindFirstUnit(byte[] packet, ushort developerId) { return SP_UNIT_NOT_FOUND; }
+        public static int RNBOsproRead(byte[] packet, ushort address, ref ushort data) { data = 0; return SP_UNIT_NOT_FOUND; }
+    }
+}

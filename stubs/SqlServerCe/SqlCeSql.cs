@@ -17,6 +17,7 @@ namespace System.Data.SqlServerCe
         static SqlCeSql()
         {
             SQLiteFunction.RegisterFunction(typeof(LenFunction));
+            SQLiteFunction.RegisterFunction(typeof(FloorFunction));
         }
 
         internal static void Init() { }
@@ -202,6 +203,18 @@ namespace System.Data.SqlServerCe
         {
             if (args[0] == null || args[0] is DBNull) return DBNull.Value;
             return (long)System.Convert.ToString(args[0], CultureInfo.InvariantCulture).TrimEnd(' ').Length;
+        }
+    }
+
+    /// <summary>T-SQL's FLOOR.</summary>
+    [SQLiteFunction(Name = "FLOOR", Arguments = 1, FuncType = FunctionType.Scalar)]
+    internal class FloorFunction : SQLiteFunction
+    {
+        public override object Invoke(object[] args)
+        {
+            if (args[0] == null || args[0] is DBNull) return DBNull.Value;
+            if (args[0] is long) return args[0];
+            return Math.Floor(System.Convert.ToDouble(args[0], CultureInfo.InvariantCulture));
         }
     }
 }

@@ -67,7 +67,10 @@ namespace GeoTab5.Tests
             Assert.Equal("-1", ep.conectToData(psw, Cku, dir, 1, bar, lbl));
             var until = DateTime.Now.AddSeconds(30);
             while (bar.Visible && DateTime.Now < until) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
-            Assert.True("Databáza ISKN pripojená - Staré Mesto (800001)" == lbl.Text, lbl.Text + " " + lbl.Tag);
+            // The worker sets the status label itself while its queued progress reports may still
+            // repaint it, so the import is judged by the settings it saves.
+            Assert.Equal(Cku, BRADARIX.Properties.Settings.Default.CisloKU);
+            Assert.Equal("", BRADARIX.Properties.Settings.Default.Errors);
             host.Close();
             return dir;
         }

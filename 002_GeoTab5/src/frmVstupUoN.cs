@@ -11,7 +11,7 @@ using System.Linq;
 
 namespace GeoTab5
 {
-    public partial class frmVstupUo : Form
+    public partial class frmVstupUoN : Form
     {
         /// <summary>
         /// This one connection is opened and closed in setCmbPov and also handed to the lookup
@@ -38,7 +38,7 @@ namespace GeoTab5
         bool vb = GeoTab.vecneBrem;
 
 
-        public frmVstupUo()
+        public frmVstupUoN()
         {
             InitializeComponent();
         }

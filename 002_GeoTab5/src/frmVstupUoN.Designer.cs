@@ -1,6 +1,6 @@
 namespace GeoTab5
 {
-    partial class frmVstupUo
+    partial class frmVstupUoN
     {
         private System.ComponentModel.IContainer components = null;
 
@@ -21,7 +21,7 @@ namespace GeoTab5
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle1 = new System.Windows.Forms.DataGridViewCellStyle();
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle2 = new System.Windows.Forms.DataGridViewCellStyle();
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle3 = new System.Windows.Forms.DataGridViewCellStyle();
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmVstupUo));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmVstupUoN));
             this.dsVstupy1 = new GeoTab5.dsVstupy();
             this.bsParDs = new System.Windows.Forms.BindingSource(this.components);
             this.dgvDs = new System.Windows.Forms.DataGridView();
@@ -720,7 +720,7 @@ namespace GeoTab5
             this.tbInaParc.Size = new System.Drawing.Size(63, 20);
             this.tbInaParc.TabIndex = 4;
             // 
-            // frmVstupUo
+            // frmVstupUoN
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
@@ -751,7 +751,7 @@ namespace GeoTab5
             this.Controls.Add(this.tbDrp);
             this.Controls.Add(this.dgvDs);
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
-            this.Name = "frmVstupUo";
+            this.Name = "frmVstupUoN";
             this.Text = "Vstup údajov určeného operátu (E, Pk)";
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmVstupUo_FormClosing);
             this.Load += new System.EventHandler(this.frmVstupUo_Load);

@@ -1,0 +1,39 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+
+namespace GeoTab5
+{
+    static class Program
+    {
+        /// <summary>Databázové súbory, ktoré prichádzajú s programom a používajú sa z priečinka údajov.</summary>
+        internal static readonly string[] databazy = { "GPdata.sdf", "Codebook.sdf", "CodebookKN.sdf", "Zakazky.db3" };
+
+        [STAThread]
+        static void Main(string[] args)
+        {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            prepareData();
+            if (args.Length > 0) Application.Run(new GeoTab(args));
+            else Application.Run(new GeoTab());
+        }
+
+        /// <summary>
+        /// Nastaví DataDirectory na priečinok údajov používateľa (%APPDATA%\Codebook, ako ho používa
+        /// bakGpData) a doplní doň chýbajúce databázy z priečinka programu.
+        /// </summary>
+        internal static string prepareData()
+        {
+            string dir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Codebook");
+            Directory.CreateDirectory(dir);
+            AppDomain.CurrentDomain.SetData("DataDirectory", dir);
+            foreach (string db in databazy)
+            {
+                string src = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, db);
+                if (!File.Exists(Path.Combine(dir, db)) && File.Exists(src)) File.Copy(src, Path.Combine(dir, db));
+            }
+            return dir;
+        }
+    }
+}

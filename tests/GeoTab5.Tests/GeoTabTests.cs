@@ -1,0 +1,80 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using GeoTab5;
+using Xunit;
+
+namespace GeoTab5.Tests
+{
+    internal static class Gt
+    {
+        internal static readonly object Gate = new object();
+
+        /// <summary>A fresh data folder with the databases the program ships, set as DataDirectory.</summary>
+        internal static string NewData()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "gt5data_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            foreach (string db in new[] { "GPdata.sdf", "Codebook.sdf", "CodebookKN.sdf", "Zakazky.db3" })
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, db), Path.Combine(dir, db));
+            AppDomain.CurrentDomain.SetData("DataDirectory", dir);
+            GeoTab.cisKu = 0; GeoTab.wasEdit = false; GeoTab.vecneBrem = false; GeoTab.iskn = false;
+            return dir;
+        }
+    }
+
+    public class GeoTabStartTests
+    {
+        [Fact]
+        public void StartOpensMainWindowAndLicenceRefuses()
+        {
+            lock (Gt.Gate)
+            {
+                var prepare = typeof(GeoTab).Assembly.GetType("GeoTab5.Program").GetMethod("prepareData", BindingFlags.Static | BindingFlags.NonPublic);
+                string dir = (string)prepare.Invoke(null, null);
+                Assert.Equal(dir, AppDomain.CurrentDomain.GetData("DataDirectory"));
+                Assert.True(File.Exists(Path.Combine(dir, "GPdata.sdf")));
+
+                var main = new GeoTab();
+                using (var closer = new ModalCloser(main))
+                {
+                    main.Show();
+                    Ui.Pump();
+                    Assert.Contains(closer.Seen, s => s.Contains("Program alebo modul programu nie je licencovaný."));
+                    Assert.Equal(0, GeoTab.whichLc);
+                    Assert.Equal(0u, GeoTab.lha);
+                    Assert.False(Ui.Get<ToolStripMenuItem>(main, "mnNast").Enabled);
+                    Assert.Equal(-1, new clsDefendGt().chInProg());
+
+                    // a guarded menu item then says the program is not licensed
+                    Ui.Call(main, "mnKontrola_Click", null, EventArgs.Empty);
+                    Ui.Pump();
+                    Assert.Equal(2, closer.Seen.Count(s => s.Contains("nie je licencovaný")));
+                    main.Close();
+                }
+            }
+        }
+
+        [Fact]
+        public void SettingsExportImportRoundTrip()
+        {
+            lock (Gt.Gate)
+            {
+                string file = Path.Combine(Path.GetTempPath(), "gt5set_" + Guid.NewGuid().ToString("N") + ".cnf");
+                var s = GeoTab5.Properties.Settings.Default;
+                string oldDir = s.PracAdr;
+                s.PracAdr = "/tmp/zakazky"; s.SortVv = 2; s.EmailPort = 587;
+                UpdateMe.SettingsIO.Export(file);
+                s.PracAdr = "iné"; s.SortVv = 1; s.EmailPort = 25;
+                UpdateMe.SettingsIO.Import(file);
+                Assert.Equal("/tmp/zakazky", s.PracAdr);
+                Assert.Equal((byte)2, s.SortVv);
+                Assert.Equal(587, s.EmailPort);
+                s.PracAdr = oldDir; s.SortVv = 1; s.EmailPort = 25; s.Save();
+                File.Delete(file);
+            }
+        }
+    }
+}
