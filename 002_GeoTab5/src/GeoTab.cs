@@ -160,6 +160,7 @@ namespace GeoTab5
 				mnSubNovy_Click(this, EventArgs.Empty);
 			}else{
 				protSt = HlFn.impGeoplot2GP();
+				wasEdit = true;
 			}
 			if(protSt != ""){
 				frmProtokol fmProtImp = new frmProtokol("Načítanie údajov z grafiky - chyby".ToUpper(), protSt);
@@ -495,7 +496,7 @@ namespace GeoTab5
 		void tsMNuCisEdit_Click(object sender, EventArgs e)
 		{// editácia číselníkov
 			bool trofo=false;
-			trofo = this.testOpenForm("frmImportZakKniha", false);
+			trofo = this.testOpenForm("frmEditCis", false);
 			if(!trofo){
 				frmEditCis fmEditCis = new frmEditCis();
 				fmEditCis.StartPosition = FormStartPosition.Manual;
@@ -695,6 +696,9 @@ namespace GeoTab5
 						case 3:		//FGP z GP4
                             MessageBox.Show("Momentálne nefunkčné.", konst.MesTit, MessageBoxButtons.OK, MessageBoxIcon.Information);
 				            break;
+						default:	// iný filter - súbor sa nenačíta
+							mnEnabDisab(cisKu > 0);
+							return;
 					}
 					if (!string.IsNullOrEmpty(delTemp))
 					{
@@ -810,7 +814,7 @@ namespace GeoTab5
 						string ulPa = GeoTab5.Properties.Settings.Default.PracAdr +"\\"+saveFileName+".gt5";
 						string gt5x = Application.StartupPath + "\\" + GeoTab5.Properties.Settings.Default.XsdGt5Out;
 						// zápis .gt5....
-						string zaps = HlFn.SaveXml(ulPa, gt5x, dlgUlozSubor.FilterIndex);
+						string zaps = HlFn.SaveXml(ulPa, gt5x, 1);
 						wasEdit=false;
 						tsLblOznam.Text = String.Format(saveFileName+".GT5 zapísaný na disk : {0}", zaps);
 					}else{

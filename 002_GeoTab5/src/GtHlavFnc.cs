@@ -2154,7 +2154,7 @@ namespace GeoTab5
                                     {
                                         suRed = suRed + (olstV[ia] == System.DBNull.Value ? "???" : olstV[ia].ToString()) + ", ";
                                     }
-                                    creaStr = creaStr + String.Format("Tabuľka {0}, Pokus o zápis duplicitného údaju, neprevzaté.\n", dataTable, suRed);
+                                    creaStr = creaStr + String.Format("Tabuľka {0}, Pokus o zápis duplicitného údaju ({1}), neprevzaté.\n", dataTable, suRed.TrimEnd(' ', ','));
                                 }
                             }
                             if (sqex.NativeError == 25004)
@@ -3805,7 +3805,8 @@ namespace GeoTab5
                 cmd.Parameters[0].Value = rss[0];
                 try
                 {
-                    nDiel = (int)cmd.ExecuteScalar();
+                    object sumDiel = cmd.ExecuteScalar();
+                    nDiel = sumDiel == System.DBNull.Value ? 0 : (int)sumDiel;
                 }
                 catch
                 {

@@ -175,7 +175,7 @@ namespace GeoTab5
                     if (dsCpan != "") ns["ds_cpan"] = dsCpan;
                     ns["vym"] = Cislo(tbVymNs.Text); ns["drp"] = tbDrpNs.Text.Trim() == "" ? DBNull.Value : (object)byte.Parse(tbDrpNs.Text);
                     ns["pkk"] = Cislo(tbPkk.Text); ns["poznamka"] = tbPoznNov.Text.Trim();
-                    if (ns.RowState == DataRowState.Detached) dsVstupy1.PARCELA_NS.Rows.Add(ns);
+                    if (ns.RowState == DataRowState.Detached) { ns["riesena"] = 0; dsVstupy1.PARCELA_NS.Rows.Add(ns); }
                     taParNs.Update(ns);
                 }
             }

@@ -43,8 +43,9 @@ namespace System.Data.SqlServerCe
         protected override void SetRowUpdatingHandler(DbDataAdapter adapter)
         {
             var a = (SqlCeDataAdapter)adapter;
-            if (adapter == base.DataAdapter) a.RowUpdating += Handler;
-            else a.RowUpdating -= Handler;
+            // Called with the old adapter to unhook it, then with the new one before it is stored.
+            if (adapter == base.DataAdapter) a.RowUpdating -= Handler;
+            else a.RowUpdating += Handler;
         }
 
         void Handler(object sender, RowUpdatingEventArgs e) { RowUpdatingHandler(e); }

@@ -86,6 +86,9 @@ namespace System.Data.SqlServerCe
                     if (ord < 0) continue;
                     var nr = fixedSchema.Rows.Add(row.ItemArray);
                     nr["DataType"] = types[ord];
+                    // SQL Server Compact has no catalogs or schemas: a command builder names the table alone.
+                    if (fixedSchema.Columns.Contains("BaseCatalogName")) nr["BaseCatalogName"] = DBNull.Value;
+                    if (fixedSchema.Columns.Contains("BaseSchemaName")) nr["BaseSchemaName"] = DBNull.Value;
                 }
                 schema = fixedSchema;
             }

@@ -12,16 +12,29 @@ namespace GeoTab5.Tests
     {
         internal static readonly object Gate = new object();
 
-        /// <summary>A fresh data folder with the databases the program ships, set as DataDirectory.</summary>
+        /// <summary>
+        /// A fresh user data folder (XDG_CONFIG_HOME) with the databases the program ships, made
+        /// and set as DataDirectory through the program's own start path.
+        /// </summary>
         internal static string NewData()
         {
-            string dir = Path.Combine(Path.GetTempPath(), "gt5data_" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            foreach (string db in new[] { "GPdata.sdf", "Codebook.sdf", "CodebookKN.sdf", "Zakazky.db3" })
-                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, db), Path.Combine(dir, db));
-            AppDomain.CurrentDomain.SetData("DataDirectory", dir);
-            GeoTab.cisKu = 0; GeoTab.wasEdit = false; GeoTab.vecneBrem = false; GeoTab.iskn = false;
-            return dir;
+            string home = Path.Combine(Path.GetTempPath(), "gt5home_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(home);
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", home);
+            Directory.SetCurrentDirectory(AppDomain.CurrentDomain.BaseDirectory);
+            var prepare = typeof(GeoTab).Assembly.GetType("GeoTab5.Program").GetMethod("prepareData", BindingFlags.Static | BindingFlags.NonPublic);
+            GeoTab.cisKu = 0; GeoTab.wasEdit = false; GeoTab.vecneBrem = false; GeoTab.iskn = false; GeoTab.saveFileName = "";
+            return (string)prepare.Invoke(null, null);
+        }
+
+        /// <summary>The main window as the program starts it, past the licence message.</summary>
+        internal static GeoTab Main(ModalCloser closer, params string[] args)
+        {
+            var main = args.Length > 0 ? new GeoTab(args) : new GeoTab();
+            closer.Keep(main);
+            main.Show();
+            Ui.Pump();
+            return main;
         }
     }
 
@@ -32,8 +45,7 @@ namespace GeoTab5.Tests
         {
             lock (Gt.Gate)
             {
-                var prepare = typeof(GeoTab).Assembly.GetType("GeoTab5.Program").GetMethod("prepareData", BindingFlags.Static | BindingFlags.NonPublic);
-                string dir = (string)prepare.Invoke(null, null);
+                string dir = Gt.NewData();
                 Assert.Equal(dir, AppDomain.CurrentDomain.GetData("DataDirectory"));
                 Assert.True(File.Exists(Path.Combine(dir, "GPdata.sdf")));
 

@@ -31,6 +31,20 @@ namespace GeoTab5.Tests
             timer.Start();
         }
 
+        public void Keep(Form f) { known.Add(f); }
+
+        /// <summary>Answers a message box whose text contains the given part with the given button.</summary>
+        public void Reply(string part, DialogResult result)
+        {
+            var before = Answer;
+            Answer = f =>
+            {
+                var msg = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                if (msg != null && Convert.ToString(msg.GetValue(f)).Contains(part)) { f.DialogResult = result; return true; }
+                return before(f);
+            };
+        }
+
         static IEnumerable<Control> All(Control c)
         {
             foreach (Control x in c.Controls) { yield return x; foreach (var y in All(x)) yield return y; }
@@ -58,5 +72,22 @@ namespace GeoTab5.Tests
         }
 
         public static void Pump() { for (int i = 0; i < 5; i++) Application.DoEvents(); }
+
+        /// <summary>The file dialog behind a modal form, or null.</summary>
+        public static FileDialog FileDialogOf(Form f)
+        {
+            var owner = f.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic);
+            return owner == null ? null : owner.GetValue(f) as FileDialog;
+        }
+
+        /// <summary>Answers a file dialog with a path, as a user types it and presses Open/Save.</summary>
+        public static bool AnswerFile(Form f, string path)
+        {
+            var fd = FileDialogOf(f);
+            if (fd == null) return false;
+            Get<ComboBox>(fd, "fileNameComboBox").Text = path;
+            Get<Button>(fd, "openSaveButton").PerformClick();
+            return true;
+        }
     }
 }
