@@ -36,7 +36,7 @@ CREATE TABLE drp (drp tinyint NOT NULL PRIMARY KEY, skratka nvarchar(10) COLLATE
 CREATE TABLE pkk (kod int NOT NULL PRIMARY KEY, popall nvarchar(200) COLLATE NOCASE);
 CREATE TABLE drs (drs int NOT NULL PRIMARY KEY, popall nvarchar(200) COLLATE NOCASE);
 CREATE TABLE povod (povod tinyint NOT NULL PRIMARY KEY, popis nvarchar(30) COLLATE NOCASE);
-CREATE TABLE Dodavatel (ico int NOT NULL PRIMARY KEY, nazov nvarchar(100) COLLATE NOCASE, nazov2 nvarchar(100) COLLATE NOCASE, ulica nvarchar(60) COLLATE NOCASE, cislo nvarchar(10) COLLATE NOCASE, mesto nvarchar(60) COLLATE NOCASE, psc nvarchar(6) COLLATE NOCASE, ucet nvarchar(40) COLLATE NOCASE, dic nvarchar(20) COLLATE NOCASE, logo nvarchar(250) COLLATE NOCASE, tel nvarchar(30) COLLATE NOCASE, email nvarchar(60) COLLATE NOCASE);
+CREATE TABLE Dodavatel (ico int NOT NULL PRIMARY KEY, nazov nvarchar(100) COLLATE NOCASE, nazov2 nvarchar(100) COLLATE NOCASE, ulica nvarchar(60) COLLATE NOCASE, cislo nvarchar(10) COLLATE NOCASE, mesto nvarchar(60) COLLATE NOCASE, psc nvarchar(6) COLLATE NOCASE, ucet nvarchar(40) COLLATE NOCASE, dic nvarchar(20) COLLATE NOCASE, logo nvarchar(250) COLLATE NOCASE, tel nvarchar(30) COLLATE NOCASE, email nvarchar(60) COLLATE NOCASE, logoimg nvarchar(250) COLLATE NOCASE);
 CREATE TABLE AoverCdb (cislo_opravnenia nvarchar(20) COLLATE NOCASE NOT NULL PRIMARY KEY, ico int, titul_pred nvarchar(20) COLLATE NOCASE, meno nvarchar(40) COLLATE NOCASE, priezvisko nvarchar(40) COLLATE NOCASE, titul_za nvarchar(20) COLLATE NOCASE);
 CREATE TABLE gpTsCiselnik (udaj nvarchar(250) COLLATE NOCASE NOT NULL PRIMARY KEY);
 CREATE TABLE ucel (ucel nvarchar(250) COLLATE NOCASE NOT NULL PRIMARY KEY);

@@ -91,7 +91,7 @@ namespace GeoTab5
 
             if (dr.Read())
             {
-                cisku = (int)dr["cku"];
+                cisku = dr["cku"] == DBNull.Value ? 0 : (int)dr["cku"];
                 tbKu.Text = dr["nku"].ToString();
                 tbOkres.Text = dr["nok"].ToString();
                 // Setting tbGpc.Text runs tbGpc_TextChanged, which writes gpc back through
@@ -139,10 +139,10 @@ namespace GeoTab5
             con.Close();
 
             //KU
-            tbCku.Text = cisku.ToString();
-            // Setting tbCku.Text above has already run tbCku_TextChanged. That can start the ISKN
-            // connection and always sets GeoTab.wasEdit.
             GeoTab.cisKu = cisku;
+            // Setting tbCku.Text runs tbCku_TextChanged, which can start the ISKN connection for
+            // GeoTab.cisKu and always sets GeoTab.wasEdit.
+            tbCku.Text = cisku.ToString();
 
             // ISKN
             getIsknStatus();
@@ -378,6 +378,7 @@ namespace GeoTab5
             // Setting skrKu here lets getSaveFilName skip its codebook lookup for the newly chosen
             // area.
             skrKu = k.skratkaKu;
+            storeKu();
   
             // setRootKu is expected to return 4. Any other value is reported as a failure to
             // create the base tables, but the chosen area stays selected.
@@ -657,6 +658,21 @@ namespace GeoTab5
 
                 con.Close();
             }
+        }
+
+        /// <summary>Zapíše zvolené katastrálne územie do popisu GP, odkiaľ ho číta otvorenie okna.</summary>
+        private void storeKu()
+        {
+            bool zat = con.State != ConnectionState.Open;
+            if (zat) con.Open();
+            bool jeRiadok = (int)new SqlCeCommand("Select Count(*) From GP_POPIS", con).ExecuteScalar() > 0;
+            SqlCeCommand cmd = new SqlCeCommand(jeRiadok ? "Update GP_POPIS Set cku = @cku, nku = @nku, nok = @nok"
+                : "Insert Into GP_POPIS (ROOT_Id, cku, nku, nok) Values (0, @cku, @nku, @nok)", con);
+            cmd.Parameters.AddWithValue("@cku", cisku);
+            cmd.Parameters.AddWithValue("@nku", tbKu.Text);
+            cmd.Parameters.AddWithValue("@nok", tbOkres.Text);
+            cmd.ExecuteNonQuery();
+            if (zat) con.Close();
         }
 
         private void storeZpmz(string sZpmz)
