@@ -165,11 +165,11 @@ namespace GeoTab5 {
                 }
             }
 
-            if (chbNova.Checked && cmbParcDs.SelectedIndex > 0) {
+            if (chbNova.Checked && cmbParcDs.SelectedIndex > -1) {
                 errText += "Nová parcela nemôže mať vyplnené parcelné číslo doterajšieho stavu.\n";
             }
 
-            if (chbRusParc.Checked && cmbParcNs.SelectedIndex > 0) {
+            if (chbRusParc.Checked && cmbParcNs.SelectedIndex > -1) {
                 errText += "Rušená parcela nemôže mať vyplnené parcelné číslo nového stavu.\n";
             }
             else {
@@ -350,7 +350,7 @@ namespace GeoTab5 {
                 cmbParcDs.Enabled = true;
                 if (dgvStavba.CurrentRow != null) {
                     // Unticking restores the old-state parcel text from the current grid row.
-                    cmbParcDs.SelectedText = dgvStavba.CurrentRow.Cells["dscpa"].Value.ToString();
+                    cmbParcDs.Text = dgvStavba.CurrentRow.Cells["dscpa"].Value.ToString();
                 }
             }
 

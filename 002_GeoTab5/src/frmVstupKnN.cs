@@ -92,8 +92,8 @@ namespace GeoTab5
             taParDs.Fill(dsVstupy1.PARCELA_DS);
             taParNs.Fill(dsVstupy1.PARCELA_NS);
             taDiel.Fill(dsVstupy1.DIEL);
-            bsParDs.DataSource = dsVstupy1; bsParDs.DataMember = "PARCELA_DS"; bsParDs.Filter = "drn = 1"; bsParDs.Sort = "cpan";
             bsParNs.DataSource = dsVstupy1; bsParNs.DataMember = "PARCELA_NS"; bsParNs.Filter = "drn = 1"; bsParNs.Sort = "cpan";
+            bsParDs.DataSource = dsVstupy1; bsParDs.DataMember = "PARCELA_DS"; bsParDs.Filter = "drn = 1"; bsParDs.Sort = "cpan";
             dgvDs.DataSource = bsParDs;
             dgvNs.DataSource = bsParNs;
             chbIskn.Checked = Properties.Settings.Default.IsknNS;

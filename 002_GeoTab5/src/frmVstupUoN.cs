@@ -736,7 +736,7 @@ namespace GeoTab5
             }
             catch (Exception exc)
             {
-                if (exc.Message.Contains("unique")) { exMes = "Parcelné číslo Nového stavu s daným pôvodom je už použité."; tbParcDs.Focus(); }
+                if (exc.Message.Contains("unique")) { exMes = "Parcelné číslo Nového stavu s daným pôvodom je už použité."; tbParcNs.Focus(); }
                 else exMes = exc.Message;
                 MessageBox.Show(exMes, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 save2db2 = false;
@@ -828,8 +828,8 @@ namespace GeoTab5
                 GeoTab.wasEdit = fmZmeny.wasEdited || GeoTab.wasEdit;
                 // The NS area should equal the DS area minus the parts summed in the dialog. For
                 // example, DS 1000 with parts 400 should give 600; if NS shows 650, 600 is written
-                // and saved at once. This is skipped in vb mode.
-                if (curVymDs - fmZmeny.dielSum != curVymNs && !vb)   //doplnenie zbytku parcely (ak existuje)
+                // and saved at once, only into the NS pair of the DS row. This is skipped in vb mode.
+                if (curVymDs - fmZmeny.dielSum != curVymNs && !vb && dgvNs.CurrentRow.Cells["cpanNs"].Value.ToString() == curCpanDs)   //doplnenie zbytku parcely (ak existuje)
                 {
                     DataGridViewCell cell = dgvNs.CurrentRow.Cells["vymNs"];
                     cell.Value = curVymDs - fmZmeny.dielSum;

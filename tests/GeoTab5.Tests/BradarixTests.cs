@@ -45,12 +45,16 @@ namespace GeoTab5.Tests
             "..KONTROLA 1" };
 
         /// <summary>A fresh data folder with the shipped ISKN database and an area's FPU export, imported through conectToData.</summary>
-        internal static string ImportedArea()
+        internal static string ImportedArea(string dataDir = null)
         {
-            string dir = Path.Combine(Path.GetTempPath(), "gt5iskn_" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CodebookKN.sdf"), Path.Combine(dir, "CodebookKN.sdf"));
-            AppDomain.CurrentDomain.SetData("DataDirectory", dir);
+            string dir = dataDir;
+            if (dir == null)
+            {
+                dir = Path.Combine(Path.GetTempPath(), "gt5iskn_" + Guid.NewGuid().ToString("N"));
+                Directory.CreateDirectory(dir);
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CodebookKN.sdf"), Path.Combine(dir, "CodebookKN.sdf"));
+                AppDomain.CurrentDomain.SetData("DataDirectory", dir);
+            }
             File.WriteAllLines(Path.Combine(dir, "KU" + Cku + ".fpu"), Fpu, Encoding.GetEncoding(1250));
             BRADARIX.Properties.Settings.Default.CisloKU = 0;
             BRADARIX.Properties.Settings.Default.Save();

@@ -11,21 +11,31 @@ namespace GeoTab5.Tests
     {
         readonly Timer timer = new Timer { Interval = 50 };
         readonly HashSet<Form> known;
+        readonly HashSet<Form> handled = new HashSet<Form>();
         public readonly List<string> Seen = new List<string>();
         public Func<Form, bool> Answer = f => false;
 
         public ModalCloser(params Form[] keep)
         {
             known = new HashSet<Form>(keep);
+            // Each modal form is answered from the message loop rather than inside the timer's
+            // Tick, so that a message box the answer opens is itself answered.
             timer.Tick += (s, e) =>
             {
                 foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
                 {
-                    if (known.Contains(f) || !f.Visible || !f.Modal) continue;
+                    if (known.Contains(f) || handled.Contains(f) || !f.Visible || !f.Modal) continue;
+                    handled.Add(f);
                     var msg = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
                     Seen.Add(f.Text + ": " + (msg != null ? msg.GetValue(f) + " | " : "") + string.Join(" | ", All(f).Select(c => c.Text).Where(t => !string.IsNullOrEmpty(t))));
-                    if (!Answer(f)) f.DialogResult = DialogResult.Cancel;
-                    f.Close();
+                    f.BeginInvoke((Action)(() =>
+                    {
+                        bool answered;
+                        try { answered = Answer(f); }
+                        catch (Exception ex) { Seen.Add("answer failed: " + ex); answered = false; }
+                        if (!answered) f.DialogResult = DialogResult.Cancel;
+                        f.Close();
+                    }));
                 }
             };
             timer.Start();

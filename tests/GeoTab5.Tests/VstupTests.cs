@@ -1,0 +1,148 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using GeoTab5;
+using Xunit;
+
+namespace GeoTab5.Tests
+{
+    public class VstupTests
+    {
+        [Fact]
+        public void UoInputAddsEditsAndDeletesParcels()
+        {
+            lock (Gt.Gate)
+            {
+                string data = Gt.NewData();
+                Order.Make();
+                BradarixTests.ImportedArea(data);
+                GeoTab.iskn = true;
+                using (var closer = new ModalCloser())
+                {
+                    var f = new frmVstupUoN();
+                    closer.Keep(f);
+                    f.Show();
+                    Ui.Pump();
+                    Ui.Get<CheckBox>(f, "chbIskn").Checked = true;
+                    Ui.Call(f, "setPanels", (byte)1);
+                    Ui.Get<Button>(f, "btnAdd").PerformClick();
+                    Ui.Get<ComboBox>(f, "cmbPovod").SelectedValue = (byte)2;
+                    Ui.Get<TextBox>(f, "tbParcDs").Text = "300";
+                    Ui.Call(f, "tbParcela_Leave", null, EventArgs.Empty);   // the ISKN look-up
+                    Assert.Equal("500", Ui.Get<TextBox>(f, "tbVymDs").Text);
+                    Assert.Equal("2", Ui.Get<TextBox>(f, "tbLv").Text);
+                    Assert.Equal("300", Ui.Get<TextBox>(f, "tbParcNs").Text);
+                    Ui.Get<TextBox>(f, "tbVymNs").Text = "500";
+                    Ui.Get<TextBox>(f, "tbDrpNs").Text = "2";
+                    Ui.Get<Button>(f, "btnAcceptChanges").PerformClick();
+                    Assert.Equal(500, Order.Scalar("SELECT vym FROM PARCELA_DS WHERE cpan = '003000000002'"));
+                    Assert.Equal(500, Order.Scalar("SELECT vym FROM PARCELA_NS WHERE cpan = '003000000002'"));
+
+                    // the same parcel again is refused
+                    Ui.Get<Button>(f, "btnAdd").PerformClick();
+                    Ui.Get<ComboBox>(f, "cmbPovod").SelectedValue = (byte)2;
+                    Ui.Get<TextBox>(f, "tbParcDs").Text = "300";
+                    Ui.Get<TextBox>(f, "tbVymDs").Text = "500";
+                    Ui.Get<TextBox>(f, "tbDrpDs").Text = "2";
+                    Ui.Get<TextBox>(f, "tbParcNs").Text = "300";
+                    Ui.Get<TextBox>(f, "tbVymNs").Text = "500";
+                    Ui.Get<Button>(f, "btnAcceptChanges").PerformClick();
+                    Assert.Contains(closer.Seen, s => s.Contains("uplicit") || s.Contains("už použité"));
+                    Assert.Equal(1, Order.Scalar("SELECT COUNT(*) FROM PARCELA_DS WHERE drn = 2"));
+
+                    // validation of a parcel number and a land type
+                    Assert.NotEqual("", new Funkcie.Upravy().areBannedChar("30x"));
+                    Ui.Get<TextBox>(f, "tbDrpDs").Text = "12";
+                    Assert.Contains("Nepovolený kód druhu pozemku", (string)Ui.Call(f, "tbDrpDs_Validating"));
+
+                    f.Close();
+                    Assert.True((int)Order.Scalar("SELECT COUNT(*) FROM VVtab1") > 0);
+
+                    GeoTab.vecneBrem = true;
+                    var vb = new frmVstupUoN();
+                    closer.Keep(vb);
+                    vb.Show();
+                    Ui.Pump();
+                    Assert.EndsWith(" - Vecné bremeno", vb.Text);
+                    Assert.False(vb.Controls.Find("dgvDs", true).Length == 0);
+                    vb.Close();
+                    GeoTab.vecneBrem = false;
+                }
+            }
+        }
+    
+        [Fact]
+        public void KnInputWithPartsAndBuildings()
+        {
+            lock (Gt.Gate)
+            {
+                Gt.NewData();
+                Order.Make();
+                using (var closer = new ModalCloser())
+                {
+                    var f = new frmVstupKnN();
+                    closer.Keep(f);
+                    f.Show();
+                    Ui.Pump();
+                    Assert.True(f.bsParNs.Count == 2, f.bsParNs.Count + " " + string.Join(";", closer.Seen));
+
+                    f.btnNova.PerformClick();
+                    f.tbParcDs.Text = "12a/1";
+                    Assert.False(f.Uloz());
+                    Assert.Contains(closer.Seen, s => s.Contains("nepovolené znaky"));
+                    f.tbParcDs.Text = "1240"; f.tbVymDs.Text = "300"; f.tbDrpDs.Text = "12";
+                    Assert.False(f.Uloz());
+                    Assert.Contains(closer.Seen, s => s.Contains("Nepovolený kód druhu pozemku 12"));
+                    f.tbDrpDs.Text = "7"; f.tbParcNs.Text = "1240"; f.tbVymNs.Text = "300"; f.tbDrpNs.Text = "7";
+                    Assert.True(f.Uloz());
+                    Assert.Equal(300, Order.Scalar("SELECT vym FROM PARCELA_NS WHERE cpan = '012400000001'"));
+                    Assert.Equal(0, Order.Scalar("SELECT riesena FROM PARCELA_NS WHERE cpan = '012400000001'"));
+                    f.btnNova.PerformClick();
+                    f.tbParcDs.Text = "1240"; f.tbVymDs.Text = "300";
+                    Assert.False(f.Uloz());
+                    Assert.Contains(closer.Seen, s => s.Contains("Duplicita parcelného čísla"));
+
+                    // a part: a number out of range is refused by the parts screen, a good one is written
+                    var z = new frmZmeny(1, "012340050001", (System.Collections.IList)Ui.Call(f, "ParcelyNs"), "1234/5", 1, 120);
+                    closer.Keep(z);
+                    z.Show();
+                    Ui.Pump();
+                    Ui.Get<Button>(z, "btnAdd").PerformClick();
+                    Ui.Get<TextBox>(z, "tbDiel").Text = "10000";
+                    var ce = new System.ComponentModel.CancelEventArgs();
+                    Ui.Call(z, "tbDiel_Validating", null, ce);
+                    Assert.True(ce.Cancel);
+                    Ui.Get<TextBox>(z, "tbDiel").Text = "3";
+                    Ui.Get<TextBox>(z, "tbVym").Text = "20";
+                    Ui.Get<ComboBox>(z, "cmbParc").SelectedValue = "012400000001";
+                    Ui.Get<Button>(z, "btnAcceptChanges").PerformClick();
+                    z.Close();
+                    Assert.Equal("012400000001", Order.Scalar("SELECT ns_cpan FROM DIEL WHERE cdi = 3"));
+
+                    // a building: without type it is refused, with type it is written on the new parcel
+                    var st = new frmStavby(2, (System.Collections.IList)Ui.Call(f, "ParcelyDs"), (System.Collections.IList)Ui.Call(f, "ParcelyNs"));
+                    closer.Keep(st);
+                    st.Show();
+                    Ui.Pump();
+                    Ui.Get<Button>(st, "btnAddStav").PerformClick();
+                    Ui.Get<TextBox>(st, "tbStavPopis").Text = "garáž";
+                    Ui.Get<TextBox>(st, "tbDrs").Text = "";
+                    Ui.Get<Button>(st, "btnAcceptChanges").PerformClick();
+                    Ui.Pump();
+                    Assert.Contains(closer.Seen, s => s.Contains("Druh stavby musí byť vyplnený."));
+                    Ui.Get<TextBox>(st, "tbDrs").Text = "15";
+                    Ui.Get<CheckBox>(st, "chbNova").Checked = true;
+                    Ui.Get<ComboBox>(st, "cmbParcNs").SelectedIndex = 0;
+                    Ui.Get<Button>(st, "btnAcceptChanges").PerformClick();
+                    st.Close();
+                    Assert.Equal(15, Order.Scalar("SELECT drs FROM STAVBA WHERE popis = 'garáž'"));
+                    Assert.Equal("0", Order.Scalar("SELECT ds_cpan FROM STAVBA WHERE popis = 'garáž'"));
+
+                    f.Close();
+                    Assert.True((int)Order.Scalar("SELECT COUNT(*) FROM VVtab1 WHERE zm_cdi = 3") > 0);
+                }
+            }
+        }
+    }
+}
