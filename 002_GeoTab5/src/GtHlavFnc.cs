@@ -1455,14 +1455,14 @@ namespace GeoTab5
                             rec.SetValue(30, rsDs[dPozNadP]);
 
                             // The note from VVextras goes into the sheet column for E parcels and
-                            // into the PK column for origin 5.
+                            // into the PK sheet column for origin 5.
                             if (rsDs[dPozNadLv] != DBNull.Value && dsDrn > 1)
                             {
                                 string pozNadLv = rsDs[dPozNadLv].ToString();
-                                int colLv = 2;
+                                int colLv = 0;
                                 if (dsDrn == 5)
                                 {
-                                    colLv = 3;
+                                    colLv = 1;
                                 }
                                 rec.SetString(colLv, pozNadLv);
                             }

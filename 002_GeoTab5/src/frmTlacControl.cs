@@ -50,6 +50,7 @@ namespace GeoTab5
                 dtDrp.Load(new SqlCeCommand("SELECT drp, skratka FROM drp", conn).ExecuteReader());
                 dtDrp.PrimaryKey = new[] { dtDrp.Columns["drp"] };
                 HlFn.FillReportTable(dtDruhy, dtDrp);
+                conn.Close();
 
                 reportViewer1.Messages = repMessag;
                 reportViewer1.LocalReport.DisplayName = "Vykaz_vymer";
