@@ -4032,7 +4032,7 @@ namespace GeoTab5
 
         /// <summary>
         /// Updates the area comparison table from tableName and computes allowed deviations against
-        /// the graphics areas. Changes stay in memory only.
+        /// the graphics areas. The table is written back for the report.
         /// </summary>
         public void AktTabTsVym(string tableName)
         {
@@ -4147,6 +4147,10 @@ namespace GeoTab5
                             dtVym.Rows[dtVym.Rows.Count - 1]["pozn"] = "odpočítaním";
                         }
                     }
+                    dtVym.TableName = "TS_VYMPAR";
+                    DataSet dsVym = new DataSet();
+                    dsVym.Tables.Add(dtVym);
+                    datFil.FillSqlCeFromDataSet(Settings.Default.GPdataConStr, dsVym, true, false);
                 }
                 else
                 {

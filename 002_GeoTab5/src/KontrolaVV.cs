@@ -1064,6 +1064,9 @@ namespace GeoTab5
                     dstsVym.Tables.Add(vgiObj);
                     DataFiles df = new DataFiles();
                     string vlozVgi = df.FillSqlCeFromDataSet(Settings.Default.GPdataConStr, dstsVym, true, true);
+                    // The processed drawing is the report's digital attachment and the graphic base of its areas.
+                    GeoTab.tsPrilohy = Path.GetFileName(filName);
+                    GeoTab.VgpMerTran = Path.GetFileName(filName);
 
                     if (!string.IsNullOrEmpty(vlozVgi))
                     {

@@ -130,9 +130,12 @@ namespace GeoTab5
                 sCmd.CommandText = "Select [nazov2] From Dodavatel Where ico = @ico";
                 sCmd.Parameters.Clear();
                 // Takes the ico from the first VYHOTOVITEL row; Load fills that table before
-                // LoadPP runs.
-                sCmd.Parameters.AddWithValue("@ico", dsRptPopGp.VYHOTOVITEL.Rows[0]["ico"]);
-                try { nazov2 = sCmd.ExecuteScalar().ToString(); }
+                // LoadPP runs. Without a firm nazov2 stays empty.
+                try
+                {
+                    sCmd.Parameters.AddWithValue("@ico", dsRptPopGp.VYHOTOVITEL.Rows[0]["ico"]);
+                    nazov2 = sCmd.ExecuteScalar().ToString();
+                }
                 catch { nazov2 = ""; }
                 conGp.Close();
 

@@ -14,7 +14,7 @@ namespace GeoTab5
     /// </summary>
     public class frmTlacControl : Form
     {
-        internal ReportViewer reportViewer1 = new ReportViewer { Dock = DockStyle.Fill };
+        internal ReportViewer reportViewer1 = new ReportViewer { Dock = DockStyle.Fill, Name = "reportViewer1" };
         internal Button btnExport = new Button { Text = "Export strán do obrázkov", Width = 180 };
         internal DataTable dtPrint = new DataTable("printVV");
         internal DataTable dtDruhy = new DataTable("VVtab1");

@@ -14,7 +14,7 @@ namespace GeoTab5
     /// </summary>
     public class frmTlacGp : Form
     {
-        internal ReportViewer reportViewer1 = new ReportViewer { Dock = DockStyle.Fill };
+        internal ReportViewer reportViewer1 = new ReportViewer { Dock = DockStyle.Fill, Name = "reportViewer1" };
         internal Button btnImage = new Button { Text = "Export do obrázka", Width = 150 };
         internal SaveFileDialog saveFileDialog1 = new SaveFileDialog { Filter = "Obrázok PNG (*.png)|*.png|Obrázok JPG (*.jpg)|*.jpg" };
         internal readonly DataSet dsGp = new DataSet("dsTlacGp");

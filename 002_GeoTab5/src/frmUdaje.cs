@@ -51,10 +51,9 @@ namespace GeoTab5
             if (typ == typeof(DateTime)) p.Ovladac = new DateTimePicker { ShowCheckBox = true, Checked = false, Format = DateTimePickerFormat.Short, Dock = DockStyle.Fill };
             else if (typ == typeof(bool)) p.Ovladac = new CheckBox { Dock = DockStyle.Fill };
             else p.Ovladac = new TextBox { Dock = DockStyle.Fill };
-            p.Ovladac.Name = "tb_" + stlpec;
-            tlp.Controls.Add(new Label { Text = popis, AutoSize = true, Anchor = AnchorStyles.Left });
-            tlp.Controls.Add(p.Ovladac);
-            tlp.Controls.Add(new Label());
+            p.Ovladac.Name = "tb_" + tabulka + "_" + stlpec;
+            tlp.Controls.Add(new Label { Text = popis, AutoSize = true, Anchor = AnchorStyles.Left }, 0, polia.Count);
+            tlp.Controls.Add(p.Ovladac, 1, polia.Count);
             polia.Add(p);
             return p;
         }
@@ -62,12 +61,9 @@ namespace GeoTab5
         /// <summary>Tlačidlo "..." vedľa poľa.</summary>
         protected void Tlacidlo(Pole p, EventHandler klik)
         {
-            int row = tlp.GetRow(p.Ovladac);
-            Control old = tlp.GetControlFromPosition(2, row);
-            tlp.Controls.Remove(old);
             Button b = new Button { Text = "...", Width = 32, Name = "btn_" + p.Stlpec };
             b.Click += klik;
-            tlp.Controls.Add(b, 2, row);
+            tlp.Controls.Add(b, 2, polia.IndexOf(p));
         }
 
         protected static object Hodnota(Pole p)

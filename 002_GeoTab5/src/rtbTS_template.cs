@@ -415,9 +415,9 @@ namespace GeoTab5
                 " FROM [suradnice] Where [kod2]= 3 And [kod] = 97 Order By [cb]";
             getSur2013(sqlcmd, 22);
 
-            // The heading of item 22 has already been appended by getSur2013, so this line adds
-            // the label a second time after the table, together with its value and line breaks.
-            advRtbVirtual.AppendText(udaje[22, 0] + udaje[22, 2] + udaje[22, 1]);
+            // The heading of item 22 has already been appended by getSur2013, so only its value and
+            // line breaks follow the table.
+            advRtbVirtual.AppendText(udaje[22, 2] + udaje[22, 1]);
         }
 
         ///
@@ -808,9 +808,8 @@ namespace GeoTab5
                 }
             }
             else {
-                // When there are no rows, "žiadne" is appended to the control directly and an
-                // empty string is returned.
-                advRtbVirtual.AppendText(nic + CrLf);
+                // When there are no rows an empty string is returned, and the caller prints
+                // "žiadne" after its label.
                 vysledok = "";
             }
 
