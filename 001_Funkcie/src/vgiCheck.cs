@@ -152,7 +152,7 @@ namespace Funkcie
             string vrstvy = mapaKnUo == 2 ? "UO" : "KN", sqlCheckvrstv = "Select [vrstvy] From [vgiFiles] Where [subor] = '" + vrstvy + "'";
             SqlCeCommand cmdChckVdzVrst = new SqlCeCommand(sqlCheckvrstv, conCis);
             conCis.Open();
-            string vzrVrstvy = cmdChckVdzVrst.ExecuteScalar().ToString();
+            string vzrVrstvy = Convert.ToString(cmdChckVdzVrst.ExecuteScalar());
             conCis.Close();
             cmdChckVdzVrst.Dispose();
             if (string.IsNullOrEmpty(vzrVrstvy))
@@ -168,7 +168,7 @@ namespace Funkcie
                     {
                         entryLn = afile[i].Trim();
                         splitted = entryLn.Split(sepCh);
-                        l = entryLn.Substring(0, 2).ToUpper();
+                        l = entryLn.Length < 2 ? entryLn.ToUpper() : entryLn.Substring(0, 2).ToUpper();
                         k = "&V";
                         if (l == k)
                         {
@@ -461,7 +461,7 @@ namespace Funkcie
                             errMsg = errInf + "- objekt " + objName + ", riadok " + (idx + 1).ToString() + ": Chýba hodnota kresliaceho kľúča (uvedená sekvencia K=). ";
                             errList.Add(errMsg);
                         }
-                        else if (!povKluce.Contains(pom))  // ak je kľuč mimo povolených upozorni
+                        else if (!(sepCdbk + povKluce + sepCdbk).Contains(sepCdbk + pom + sepCdbk))  // ak je kľuč mimo povolených upozorni
                         {
                             errMsg = errInf + "- objekt " + objName + ", riadok " + (idx + 1).ToString() + ": Nepovolený kresliaci kľúč K=" + pom;
                             errList.Add(errMsg);
@@ -472,7 +472,7 @@ namespace Funkcie
                 pom = getKeywordVal("T=", enLn);
                 // Allowed quality codes are stored with commas around them and tested with
                 // Contains.
-                if (!string.IsNullOrEmpty(pom) && pom != "-1") { if (!povolKval.Contains(pom)) errList.Add("Kvalita bodu T = " + pom + " má nepovolenú hodnotu. "); }
+                if (!string.IsNullOrEmpty(pom) && pom != "-1") { if (!povolKval.Contains(sepCdbk + pom + sepCdbk)) errList.Add("Kvalita bodu T = " + pom + " má nepovolenú hodnotu. "); }
 
                 // Kontorola v tack metódach povinných atributov - Symboly a body/čísla -----------------------------------------------
                 pom = getKeywordVal("S=", enLn);
@@ -658,7 +658,7 @@ namespace Funkcie
                     if (dr["riesena"] != DBNull.Value) { drVym["ries"] = (int)dr["riesena"] > 0 ? true : false; }  // znak, že parcela by vecny vymer
 
                     dr["flg"] = true;
-                    if (drVym["vym"] != null && drVym["vymVgi"] != null)
+                    if (drVym["vym"] != DBNull.Value && drVym["vymVgi"] != DBNull.Value)
                     {
                         int vym1 = (int)drVym["vym"], vym2 = (int)drVym["vymVgi"];
                         int chybaP = vym1 - vym2;
@@ -773,7 +773,8 @@ namespace Funkcie
                 // Example: rows (Y,X) = (0,0), (0,10), (10,10), (10,0), (0,0) give som = 200, area
                 // 100 and pos = 10000. Convert.ToInt32 rounds a decimal to the nearest integer,
                 // with halves going to even. pos = -1 marks coordinates that could not be read.
-                if (skipP) { pos = -1; } else { pos = Convert.ToInt32((som / 2) * 100); }
+                // A boundary drawn either way round gives the same area.
+                if (skipP) { pos = -1; } else { pos = Math.Abs(Convert.ToInt32((som / 2) * 100)); }
             }
             return pos;
         }

@@ -12,7 +12,7 @@ CREATE TABLE kntrStavbaPkk (drs nvarchar(4) COLLATE NOCASE NOT NULL PRIMARY KEY,
 INSERT INTO rekr VALUES (1,'Bratislavský'),(2,'Trnavský'),(8,'Košický');
 INSERT INTO reok VALUES (101,'Bratislava I',1),(102,'Bratislava II',1),(105,'Bratislava V',1),(207,'Trnava',2),(802,'Košice I',8);
 INSERT INTO reob VALUES (582000,'Bratislava - mestská časť Staré Mesto',101),(529320,'Bratislava - mestská časť Ružinov',102),(529460,'Bratislava - mestská časť Petržalka',105),(506745,'Trnava',207),(598186,'Košice - mestská časť Staré Mesto',802);
-INSERT INTO reku VALUES (800001,'Staré Mesto','SME',1,582000,101),(804959,'Nivy','NIV',2,529320,102),(805556,'Petržalka','PET',3,529460,105),(846791,'Trnava','TRN',4,506745,207),(808156,'Košice-Staré Mesto','KSM',5,598186,802);
+INSERT INTO reku VALUES (800001,'Staré Mesto','SM',1,582000,101),(804959,'Nivy','NI',2,529320,102),(805556,'Petržalka','PE',3,529460,105),(846791,'Trnava','TN',4,506745,207),(808156,'Košice-Staré Mesto','KS',5,598186,802);
 INSERT INTO vymOdch VALUES (1,500,0.3,0),(1,1000,0.4,0),(1,2000,0.6,0),(2,1000,0.6,0),(2,2000,1.0,0),(2,2880,1.2,0);
 INSERT INTO vgiFiles VALUES ('KN','KLADPAR,ZAPPAR,ZNACKY,POPIS,ZAPSTAV'),('UO','UOPAR,UOHRAN,POPIS');
 INSERT INTO vgiLayers VALUES ('KLADPAR','OBJ','1','','PARCIS','PARCIS'),('ZAPPAR','OBJ','1','','PARCIS','PARCIS'),('UOPAR','OBJ','0','','PARCIS','PARCIS'),('ZNACKY','ZNACKA','0','','',''),('POPIS','TEXT','0','','',''),('ZAPSTAV','LIN','0','','',''),('UOHRAN','LIN','0','','','');

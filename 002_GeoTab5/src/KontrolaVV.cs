@@ -20,8 +20,8 @@ namespace GeoTab5
     class KontrolaVV
     {
         /// <summary>
-        /// These stay DateTime.MinValue until chkPopPole parses valid dates. The comparison of plan
-        /// dates against survey dates runs only when both have been set.
+        /// chkPopPole resets these to DateTime.MinValue and sets them from valid dates. The
+        /// comparison of plan dates against survey dates runs only when both have been set.
         /// </summary>
         private DateTime datAutOver;
         private DateTime datVyhot;
@@ -450,13 +450,12 @@ namespace GeoTab5
 
                 // When knDiely is positive, each new parcel receives parts in both the legal and
                 // the KN state. The parts then sum to twice the parcel area, so a 400 m2 parcel
-                // expects 800 m2. The difference in the message is still area minus sum, not twice
-                // the area minus sum.
+                // expects 800 m2, and the message gives twice the area minus the sum.
                 if (GeoTab.knDiely>0)
                 {
                     if (vymSumDiel != (vymNs * 2))
                     {
-                        bola += string.Format("Rozdiel dvojnásobku výmery zostavovanej parcely  ({2} m2) a súčtu výmer dielov v Právnom aj KN stave v počte {0} k parcele ({1} m2) je ({3} m2). ", poc, vymSumDiel, vymNs, (vymNs - vymSumDiel));
+                        bola += string.Format("Rozdiel dvojnásobku výmery zostavovanej parcely  ({2} m2) a súčtu výmer dielov v Právnom aj KN stave v počte {0} k parcele ({1} m2) je ({3} m2). ", poc, vymSumDiel, vymNs, (vymNs * 2 - vymSumDiel));
                     }
                 }
                 else
@@ -738,6 +737,8 @@ namespace GeoTab5
             string err = "";
 
             string bola = "";
+            datVyhot = DateTime.MinValue;
+            datAutOver = DateTime.MinValue;
             string stdman = ": Chýba alebo chybný formát. " + CrLf;
             SqlCeCommand cmd = conGp.CreateCommand();
             conGp.Open();
@@ -1452,9 +1453,9 @@ namespace GeoTab5
 
                     DataTable dtstavGp = new DataTable();
                     SqlCeCommand cmdstGp = conGp.CreateCommand();
-                    // The filter uses OR, so rows with a null ds_cpan still fail the "<> '0'" test
-                    // in SQL. A row with ds_cpan = '0' passes because it is not null.
-                    cmdstGp.CommandText = "Select ds_cpa, ds_cpan From STAVBA Where ds_cpan Is not Null Or ds_cpan <> '0'";
+                    // New buildings (ds_cpan '0') and rows without ds_cpan have no old-state parcel
+                    // and are left out.
+                    cmdstGp.CommandText = "Select ds_cpa, ds_cpan From STAVBA Where ds_cpan Is not Null And ds_cpan <> '0'";
                     conGp.Open();
                     SqlCeDataReader drstGp = cmdstGp.ExecuteReader();
                     dtstavGp.Load(drstGp);

@@ -227,6 +227,8 @@ namespace GeoTab5
         private void button1_Click(object sender, EventArgs e)
         {
             areErr = false;
+            // A rerun starts every section afresh.
+            for (int i = 0; i < arMes.GetLength(0); i++) arMes[i, 1] = null;
 
             // je zadaná mierka máp?
             if (cmbMapaKn.SelectedIndex == -1 || tbMierkaKn.Text == unknown || tbMierkaUO.Text == unknown || string.IsNullOrEmpty(tbMierkaKn.Text) || string.IsNullOrEmpty(tbMierkaUO.Text))
@@ -413,9 +415,9 @@ namespace GeoTab5
                 }
                 else
                 {
-                    // A missing UO file is added to the results, not to mes, so on its own it does
-                    // not set areErr.
-                    resKN += string.Format("Súbor VGI pre UO ({0}) neexistuje. ",tbVgiFileUo.Text) + "\n";
+                    // A missing UO file is reported in the results, which no longer hold the C-KN
+                    // ones, not in mes, so on its own it does not set areErr.
+                    resKN = string.Format("Súbor VGI pre UO ({0}) neexistuje. ",tbVgiFileUo.Text) + "\n";
                 }
 
                 System.Data.SqlServerCe.SqlCeCommand cmd = conGp.CreateCommand();
@@ -449,6 +451,7 @@ namespace GeoTab5
                 else
                 {
                     mes = "BRADARIX nepripojené.";
+                    resKN = "";
                 }
                 // The newline separates the error text from the BRADARIX results.
                 mes = fillResults(mes + "\n" + resKN, 9);

@@ -14,4 +14,4 @@ CREATE TABLE rekr (ckr int NOT NULL PRIMARY KEY, nkr nvarchar(40) COLLATE NOCASE
 CREATE TABLE reok (okres int NOT NULL PRIMARY KEY, nazov nvarchar(40) COLLATE NOCASE, ckr int);
 CREATE TABLE reob (obec int NOT NULL PRIMARY KEY, nazov nvarchar(60) COLLATE NOCASE, okres int);
 CREATE TABLE reku (cisku int NOT NULL PRIMARY KEY, nazov nvarchar(40) COLLATE NOCASE, sku nvarchar(3) COLLATE NOCASE, pcr int, cisob int, okres int);
-INSERT INTO reku VALUES (800001,'Staré Mesto','SME',1,582000,101),(804959,'Nivy','NIV',2,529320,102),(805556,'Petržalka','PET',3,529460,105),(846791,'Trnava','TRN',4,506745,207),(808156,'Košice-Staré Mesto','KSM',5,598186,802);
+INSERT INTO reku VALUES (800001,'Staré Mesto','SM',1,582000,101),(804959,'Nivy','NI',2,529320,102),(805556,'Petržalka','PE',3,529460,105),(846791,'Trnava','TN',4,506745,207),(808156,'Košice-Staré Mesto','KS',5,598186,802);

@@ -92,8 +92,8 @@ namespace GeoTab5.Tests
                     Assert.Equal("123-45/" + DateTime.Now.Year, Order.Scalar("SELECT gpc FROM GP_POPIS"));
                     Ui.Get<TextBox>(f, "tbZpmz").Text = "12";
                     Ui.Call(f, "tbZpmz_Validating", null, new CancelEventArgs());
-                    Assert.Equal("12", Order.Scalar("SELECT zpmz FROM GP_POPIS"));
-                    Assert.Equal("PET0012", GeoTab.saveFileName);
+                    Assert.Equal(12, Order.Scalar("SELECT zpmz FROM GP_POPIS"));
+                    Assert.Equal("PE0012", GeoTab.saveFileName);
 
                     // parts out of range and a ZPMZ that is no number
                     Ui.Get<TextBox>(f, "tbCisz").Text = "1000";
@@ -106,7 +106,7 @@ namespace GeoTab5.Tests
                     Ui.Get<TextBox>(f, "tbZpmz").Text = "12a";
                     Ui.Call(f, "tbZpmz_Validating", null, new CancelEventArgs());
                     Assert.Contains(closer.Seen, s => s.Contains("Chybný formát čísla ZPMZ"));
-                    Assert.Equal("0", Order.Scalar("SELECT zpmz FROM GP_POPIS"));
+                    Assert.Equal(0, Order.Scalar("SELECT zpmz FROM GP_POPIS"));
                     f.Close();
                 }
             }

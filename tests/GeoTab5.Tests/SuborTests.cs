@@ -31,7 +31,7 @@ namespace GeoTab5.Tests
             var fn = new GtHlavFnc();
             Assert.Equal(4, fn.setRootKu(800001));
             GeoTab.cisKu = 800001;
-            Exec("INSERT INTO GP_POPIS (ROOT_Id, cku, nku, nok, zpmz, gpc, ucel) VALUES (0, 800001, 'Staré Mesto', 'Bratislava I', '12', '12345678-12/2026', 'oddelenie pozemku')",
+            Exec("INSERT INTO GP_POPIS (ROOT_Id, cku, nku, nok, zpmz, gpc, ucel) VALUES (0, 800001, 'Staré Mesto', 'Bratislava I', 12, '12345678-12/2026', 'oddelenie pozemku')",
                  "INSERT INTO TS_POPIS (ROOT_Id, mapa_KN, mierka_KN, mierka_UO, gp_vec_brem) VALUES (0, 1, '1000', '2880', 0)",
                  "INSERT INTO VYHOTOVITEL (VYHOTOVITEL_Id, ROOT_Id, nazov, ico) VALUES (0, 0, 'Geodet s.r.o.', 12345678)",
                  "INSERT INTO PARCELA_DS (DS_Id, cpa, drn, vym, drp, clv, cpan) VALUES (0, '1234/5', 1, 120, 13, '1', '012340050001')",
@@ -39,7 +39,7 @@ namespace GeoTab5.Tests
                  "INSERT INTO PARCELA_NS (NS_Id, cpa, drn, vym, drp, pkk, cpan, ds_cpan, riesena) VALUES (0, '1234/6', 1, 50, 7, 0, '012340060001', '012340050001', 0)",
                  "INSERT INTO DIEL (ZMENY_Id, cdi, ds_cpa, ds_drn, ns_cpa, ns_drn, vym, ds_cpan, ns_cpan) VALUES (0, 1, '1234/5', 1, '1234/5', 1, 70, '012340050001', '012340050001')",
                  "INSERT INTO DIEL (ZMENY_Id, cdi, ds_cpa, ds_drn, ns_cpa, ns_drn, vym, ds_cpan, ns_cpan) VALUES (0, 2, '1234/5', 1, '1234/6', 1, 50, '012340050001', '012340060001')",
-                 "INSERT INTO STAVBA (ds_cpa, ds_cpan, pec, drs, zrus, PARCELA_NS_Id) SELECT '1234/5', '012340050001', 105, 10, 0, PARCELA_NS_Id FROM PARCELA_NS WHERE cpa = '1234/5'");
+                 "INSERT INTO STAVBA (ds_cpa, ds_cpan, pec, drs, popis, zrus, PARCELA_NS_Id) SELECT '1234/5', '012340050001', 105, 10, 'rodinný dom', 0, PARCELA_NS_Id FROM PARCELA_NS WHERE cpa = '1234/5'");
         }
     }
 
