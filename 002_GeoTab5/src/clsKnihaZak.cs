@@ -33,17 +33,17 @@ namespace GeoTab5
           //-- cast 2: zapis zaznamu do firemnej tabulky
           SQLiteCommand cmd1 = connLite.CreateCommand();
           cmd1.Parameters.AddWithValue("@p0", lIco);
-          cmd1.Parameters.AddWithValue("@p1", dr[1].Equals(DBNull.Value) ? "NULL" : dr[1].ToString().Trim());
-          cmd1.Parameters.AddWithValue("@p2", dr[2].Equals(DBNull.Value) ? "NULL" : dr[2].ToString().Trim());
-          cmd1.Parameters.AddWithValue("@p3", dr[3].Equals(DBNull.Value) ? "NULL" : dr[3].ToString().Trim());
-          cmd1.Parameters.AddWithValue("@p4", dr[4].Equals(DBNull.Value) ? "NULL" : dr[4].ToString().Trim());
-          cmd1.Parameters.AddWithValue("@p5", dr[5].Equals(DBNull.Value) ? "NULL" : dr[5].ToString().Trim());
+          cmd1.Parameters.AddWithValue("@p1", dr[1].Equals(DBNull.Value) ? (object)DBNull.Value : dr[1].ToString().Trim());
+          cmd1.Parameters.AddWithValue("@p2", dr[2].Equals(DBNull.Value) ? (object)DBNull.Value : dr[2].ToString().Trim());
+          cmd1.Parameters.AddWithValue("@p3", dr[3].Equals(DBNull.Value) ? (object)DBNull.Value : dr[3].ToString().Trim());
+          cmd1.Parameters.AddWithValue("@p4", dr[4].Equals(DBNull.Value) ? (object)DBNull.Value : dr[4].ToString().Trim());
+          cmd1.Parameters.AddWithValue("@p5", dr[5].Equals(DBNull.Value) ? (object)DBNull.Value : dr[5].ToString().Trim());
           cmd1.Parameters.AddWithValue("@p6", dr[6].Equals(DBNull.Value) ? (object)DBNull.Value : dr[6].ToString().Trim());
-          cmd1.Parameters.AddWithValue("@p7", dr[7].Equals(DBNull.Value) ? "NULL" : dr[7].ToString().Trim());
-          cmd1.Parameters.AddWithValue("@p8", dr[8].Equals(DBNull.Value) ? "NULL" : dr[8].ToString().Trim());
-          cmd1.Parameters.AddWithValue("@p9", dr[9].Equals(DBNull.Value) ? "NULL" : dr[9].ToString().Trim());
-          cmd1.Parameters.AddWithValue("@p10", dr[10].Equals(DBNull.Value) ? "NULL" : dr[10].ToString().Trim());
-          cmd1.Parameters.AddWithValue("@p11", dr[11].Equals(DBNull.Value) ? "NULL" : dr[11].ToString().Trim());
+          cmd1.Parameters.AddWithValue("@p7", dr[7].Equals(DBNull.Value) ? (object)DBNull.Value : dr[7].ToString().Trim());
+          cmd1.Parameters.AddWithValue("@p8", dr[8].Equals(DBNull.Value) ? (object)DBNull.Value : dr[8].ToString().Trim());
+          cmd1.Parameters.AddWithValue("@p9", dr[9].Equals(DBNull.Value) ? (object)DBNull.Value : dr[9].ToString().Trim());
+          cmd1.Parameters.AddWithValue("@p10", dr[10].Equals(DBNull.Value) ? (object)DBNull.Value : dr[10].ToString().Trim());
+          cmd1.Parameters.AddWithValue("@p11", dr[11].Equals(DBNull.Value) ? (object)DBNull.Value : dr[11].ToString().Trim());
 
           cmd1.CommandText = "Insert Into Dodavatel (" + values + ") Values (@p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7, @p8, @p9, @p10, @p11)";
           lIco = cmd1.ExecuteNonQuery();
@@ -114,7 +114,7 @@ namespace GeoTab5
       {
         if (dodZak < 0)
         {
-          cmd2.CommandText = "Insert Into Zakazky (" + names + ") Values (" + values + ")";
+          cmd2.CommandText = "Insert Into Zakazky (" + names.Replace(splitChar, ',') + ") Values (" + values.Replace(splitChar, ',') + ")";
         }
         else
         {

@@ -27,6 +27,12 @@ namespace GeoTab5
     int frmHExt = 480;
     string cmdTxtBase = "SELECT * FROM Zakaznici ORDER BY meno COLLATE UTF8CI ASC";
 
+    static frmZakaznici()
+    {
+      // The list sorts with COLLATE UTF8CI, which SQLite learns here.
+      SQLiteFunction.RegisterFunction(typeof(Utf8CiCollation));
+    }
+
     public frmZakaznici(Int32 ico1)
     {
       InitializeComponent();
@@ -256,6 +262,7 @@ namespace GeoTab5
         string findText = tbFindName.Text.Replace("'", "''");
         bsObj.Filter = "meno like '%" + findText + "%' OR menokrst Like '%" + findText + "%'";
       }
+      else bsObj.Filter = "";
     }
     private void tbFindName_Leave(object sender, EventArgs e)
     {
@@ -394,6 +401,7 @@ namespace GeoTab5
           }
           trx.Commit();
           conLite.Close();
+          readKniha = true;
         }
       }
       else
