@@ -1,6 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Printing;
+using System.IO;
+using System.Linq;
+using System.Text;
 using System.Windows.Forms;
 
 namespace Funkcie
@@ -43,6 +47,50 @@ namespace Funkcie
             }
         }
         private bool justify;
+
+        /// <summary>
+        /// Text vo formáte RTF. Znaky nad 255 (č, ď, ľ, ň, š, ť, ž ...) sa zapíšu ako \uN?, lebo
+        /// zapisovač RTF pod Mono ich zapisuje nejednoznačne.
+        /// </summary>
+        public new string Rtf
+        {
+            get
+            {
+                string text = Text;
+                List<int> wide = new List<int>();
+                for (int i = 0; i < text.Length; i++) if (text[i] > 255) wide.Add(i);
+                char mark = new[] { '\u00A4', '\u00B6', '\u00AC', '\u00A6' }.FirstOrDefault(c => text.IndexOf(c) < 0);
+                if (wide.Count == 0 || mark == '\0') return base.Rtf;
+                int selStart = SelectionStart, selLength = SelectionLength;
+                foreach (int i in wide) { Select(i, 1); SelectedText = mark.ToString(); }
+                string rtf = base.Rtf;
+                foreach (int i in wide) { Select(i, 1); SelectedText = text[i].ToString(); }
+                Select(selStart, selLength);
+                string tag = "\\'" + ((int)mark).ToString("X2");
+                StringBuilder sb = new StringBuilder();
+                int from = 0, n = 0, at;
+                while ((at = rtf.IndexOf(tag, from, StringComparison.OrdinalIgnoreCase)) >= 0 && n < wide.Count)
+                {
+                    sb.Append(rtf, from, at - from).Append("\\u").Append((int)text[wide[n++]]).Append('?');
+                    from = at + tag.Length;
+                }
+                return sb.Append(rtf, from, rtf.Length - from).ToString();
+            }
+            set { base.Rtf = value; }
+        }
+
+        /// <summary>Uloží text do súboru RTF.</summary>
+        public new void SaveFile(string path)
+        {
+            File.WriteAllText(path, Rtf, Encoding.ASCII);
+        }
+
+        /// <summary>Uloží text do súboru RTF (bez vložených objektov, ktoré sa nepoužívajú).</summary>
+        public new void SaveFile(string path, RichTextBoxStreamType fileType)
+        {
+            if (fileType == RichTextBoxStreamType.PlainText || fileType == RichTextBoxStreamType.UnicodePlainText) base.SaveFile(path, fileType);
+            else SaveFile(path);
+        }
 
         /// <summary>
         /// Vytlačí text od znaku charFrom po charTo na stranu e v jej okrajoch.

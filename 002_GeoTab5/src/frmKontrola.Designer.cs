@@ -33,7 +33,7 @@ namespace GeoTab5
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmKontrola));
             this.pictureBox1 = new System.Windows.Forms.PictureBox();
             this.button1 = new System.Windows.Forms.Button();
-            this.rtbErrors = new System.Windows.Forms.RichTextBox();
+            this.rtbErrors = new Funkcie.AdvRichTextBox();
             this.btnMierkaUO = new System.Windows.Forms.Button();
             this.btnMierkaKN = new System.Windows.Forms.Button();
             this.tbMierkaUO = new System.Windows.Forms.TextBox();
@@ -452,7 +452,7 @@ namespace GeoTab5
 
         private System.Windows.Forms.PictureBox pictureBox1;
         private System.Windows.Forms.Button button1;
-        private System.Windows.Forms.RichTextBox rtbErrors;
+        private Funkcie.AdvRichTextBox rtbErrors;
         private System.Windows.Forms.Button btnMierkaUO;
         private System.Windows.Forms.Button btnMierkaKN;
         private System.Windows.Forms.TextBox tbMierkaUO;

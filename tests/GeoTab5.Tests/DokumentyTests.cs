@@ -114,6 +114,7 @@ namespace GeoTab5.Tests
                     string text = Ui.Get<Funkcie.AdvRichTextBox>(edit, "rtbAdvTextedit").Text;
                     edit.Close();
                     Assert.Contains("JTSK03 -> JTSK", text);
+                    Assert.Contains("1. Všeobecné údaje", text);
                     Assert.Contains("SME0012.vgi", text);
                     Assert.Contains("1234/5", text);
                     int zoznam = text.IndexOf("Zoznam meraných súradníc v JTSK");

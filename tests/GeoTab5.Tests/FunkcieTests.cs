@@ -115,14 +115,14 @@ namespace GeoTab5.Tests
         [Fact]
         public void TxtEditFormatsSavesAndPrints()
         {
-            var rtb0 = new RichTextBox { Text = string.Join("\n", Enumerable.Range(1, 200).Select(i => "Riadok protokolu cislo " + i)) };
+            var rtb0 = new AdvRichTextBox { Text = string.Join("\n", Enumerable.Range(1, 200).Select(i => "Riadok protokolu číslo " + i)) };
             var f = new frmTxtEdit(rtb0.Rtf);
             using (var closer = new ModalCloser(f))
             {
                 f.Show();
                 Ui.Pump();
                 var rtb = Ui.Get<AdvRichTextBox>(f, "rtbAdvTextedit");
-                Assert.StartsWith("Riadok protokolu cislo 1", rtb.Text);
+                Assert.StartsWith("Riadok protokolu číslo 1", rtb.Text);
                 rtb.Select(0, 6);
                 Ui.Get<ToolStripButton>(f, "tsBtnBold").PerformClick();
                 Ui.Get<ToolStripButton>(f, "tsBtnItal").PerformClick();
@@ -142,7 +142,9 @@ namespace GeoTab5.Tests
 
                 string path = Path.Combine(Path.GetTempPath(), "gt5_" + Guid.NewGuid().ToString("N") + ".rtf");
                 rtb.SaveFile(path);
-                Assert.StartsWith("{\\rtf", File.ReadAllText(path));
+                var back = new RichTextBox();
+                back.LoadFile(path);
+                Assert.StartsWith("Riadok protokolu číslo 1", back.Text);
 
                 // No printer here: the document's own page handler draws the pages on an A4 bitmap.
                 int pages = 0;
