@@ -64,6 +64,15 @@ namespace GeoTab5.Tests
                     Ui.Call(main, "mnKontrola_Click", null, EventArgs.Empty);
                     Ui.Pump();
                     Assert.Equal(2, closer.Seen.Count(s => s.Contains("nie je licencovaný")));
+
+                    // O programe tells the version and the licence state
+                    Ui.Call(main, "oProgrameToolStripMenuItem1_Click", null, EventArgs.Empty);
+                    Ui.Pump();
+                    var splash = main.MdiChildren.OfType<frmSplash>().Single();
+                    string info = Ui.Get<Label>(splash, "lblInfo").Text;
+                    Assert.Contains("verzia 5.0.0.0", info);
+                    Assert.Contains("nie je licencovaný", info);
+                    Assert.True(File.Exists(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Manual", "Prirucka.pdf")));
                     main.Close();
                 }
             }
