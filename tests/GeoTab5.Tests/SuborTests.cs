@@ -234,5 +234,38 @@ namespace GeoTab5.Tests
                 }
             }
         }
+
+        [Fact]
+        public void NewOrderClearsTheOldOneAndAsksForTheArea()
+        {
+            lock (Gt.Gate)
+            {
+                Gt.NewData();
+                Order.Make();
+                using (var closer = new ModalCloser())
+                {
+                    var main = Gt.Main(closer);
+                    GeoTab.cisKu = 0;
+                    closer.Answer = d =>
+                    {
+                        var k = d as frmVyberKu;
+                        if (k != null)
+                        {
+                            k.dgvKu.CurrentCell = k.dgvKu.Rows.Cast<DataGridViewRow>().First(r => (int)r.Cells["cisku"].Value == 846791).Cells[0];
+                            k.btnOk.PerformClick();
+                            return true;
+                        }
+                        if (d is frmNastav) { Ui.Call(d, "btnKu_Click", null, EventArgs.Empty); return true; }
+                        return false;
+                    };
+                    Ui.Call(main, "mnSubNovy_Click", null, EventArgs.Empty);
+                    Assert.Equal(0, Order.Scalar("SELECT COUNT(*) FROM PARCELA_DS"));
+                    Assert.Equal(846791, GeoTab.cisKu);
+                    Assert.Equal(846791, Order.Scalar("SELECT cku FROM GP_POPIS"));
+                    Assert.True(Ui.Get<ToolStripMenuItem>(main, "mnVv").Enabled);
+                    main.Close();
+                }
+            }
+        }
     }
 }
