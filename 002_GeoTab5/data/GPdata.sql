@@ -20,7 +20,7 @@ CREATE INDEX PARCELA_NS__Cpan ON PARCELA_NS (cpan);
 CREATE TABLE DIEL (cdi int NOT NULL PRIMARY KEY, ds_cpa nvarchar(20) COLLATE NOCASE, ds_drn tinyint, ns_cpa nvarchar(20) COLLATE NOCASE, ns_drn tinyint, vym int, ZMENY_Id int, ds_cpan nvarchar(12) COLLATE NOCASE, ns_cpan nvarchar(12) COLLATE NOCASE);
 CREATE INDEX DIEL__Diel ON DIEL (cdi);
 CREATE INDEX DIEL__I_nscpan ON DIEL (ns_cpan);
-CREATE TABLE STAVBA (Stavba_Id INTEGER PRIMARY KEY AUTOINCREMENT, ds_cpa nvarchar(20) COLLATE NOCASE, ds_cpan nvarchar(12) COLLATE NOCASE, cpa nvarchar(20) COLLATE NOCASE, pec int, drs int, ndrs smallint, popis nvarchar(250) COLLATE NOCASE, zrus bit, PARCELA_NS_Id int, RUSENE_STAVBY_Id int);
+CREATE TABLE STAVBA (Stavba_Id INTEGER PRIMARY KEY AUTOINCREMENT, ds_cpa nvarchar(20) COLLATE NOCASE, ds_cpan nvarchar(12) COLLATE NOCASE, cpa nvarchar(20) COLLATE NOCASE, pec int, drs smallint, ndrs smallint, popis nvarchar(250) COLLATE NOCASE, zrus bit, PARCELA_NS_Id int, RUSENE_STAVBY_Id int);
 CREATE TABLE RUSENE_STAVBY (RUSENE_STAVBY_Id int, ROOT_Id int);
 CREATE TABLE gpNadob (Id int NOT NULL, nadob nvarchar(250) COLLATE NOCASE);
 CREATE UNIQUE INDEX gpNadob__PK_gpNadob ON gpNadob (Id);
@@ -34,7 +34,7 @@ CREATE TABLE suradnice (ID INTEGER PRIMARY KEY AUTOINCREMENT, cb nvarchar(20) CO
 -- GP codebooks
 CREATE TABLE drp (drp tinyint NOT NULL PRIMARY KEY, skratka nvarchar(10) COLLATE NOCASE, popall nvarchar(100) COLLATE NOCASE);
 CREATE TABLE pkk (kod int NOT NULL PRIMARY KEY, popall nvarchar(200) COLLATE NOCASE);
-CREATE TABLE drs (drs int NOT NULL PRIMARY KEY, popall nvarchar(200) COLLATE NOCASE);
+CREATE TABLE drs (drs smallint NOT NULL PRIMARY KEY, popall nvarchar(200) COLLATE NOCASE);
 CREATE TABLE povod (povod tinyint NOT NULL PRIMARY KEY, popis nvarchar(30) COLLATE NOCASE);
 CREATE TABLE Dodavatel (ico int NOT NULL PRIMARY KEY, nazov nvarchar(100) COLLATE NOCASE, nazov2 nvarchar(100) COLLATE NOCASE, ulica nvarchar(60) COLLATE NOCASE, cislo nvarchar(10) COLLATE NOCASE, mesto nvarchar(60) COLLATE NOCASE, psc nvarchar(6) COLLATE NOCASE, ucet nvarchar(40) COLLATE NOCASE, dic nvarchar(20) COLLATE NOCASE, logo nvarchar(250) COLLATE NOCASE, tel nvarchar(30) COLLATE NOCASE, email nvarchar(60) COLLATE NOCASE, logoimg nvarchar(250) COLLATE NOCASE);
 CREATE TABLE AoverCdb (cislo_opravnenia nvarchar(20) COLLATE NOCASE NOT NULL PRIMARY KEY, ico int, titul_pred nvarchar(20) COLLATE NOCASE, meno nvarchar(40) COLLATE NOCASE, priezvisko nvarchar(40) COLLATE NOCASE, titul_za nvarchar(20) COLLATE NOCASE);

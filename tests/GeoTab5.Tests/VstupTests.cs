@@ -136,7 +136,7 @@ namespace GeoTab5.Tests
                     Ui.Get<ComboBox>(st, "cmbParcNs").SelectedIndex = 0;
                     Ui.Get<Button>(st, "btnAcceptChanges").PerformClick();
                     st.Close();
-                    Assert.Equal(15, Order.Scalar("SELECT drs FROM STAVBA WHERE popis = 'garáž'"));
+                    Assert.Equal((short)15, Order.Scalar("SELECT drs FROM STAVBA WHERE popis = 'garáž'"));
                     Assert.Equal("0", Order.Scalar("SELECT ds_cpan FROM STAVBA WHERE popis = 'garáž'"));
 
                     f.Close();
