@@ -58,10 +58,7 @@ namespace GeoTab5
             using (SqlCeConnection con = new SqlCeConnection(Properties.Settings.Default.GPdataConStr))
             {
                 con.Open();
-                bool jeRiadok = (int)new SqlCeCommand("SELECT COUNT(*) FROM TS_POPIS", con).ExecuteScalar() > 0;
-                SqlCeCommand cmd = new SqlCeCommand(jeRiadok ? "UPDATE TS_POPIS SET " + col + " = @mierka" : "INSERT INTO TS_POPIS (ROOT_Id, " + col + ") VALUES (0, @mierka)", con);
-                cmd.Parameters.AddWithValue("@mierka", Tag.ToString());
-                cmd.ExecuteNonQuery();
+                frmUdaje.ZapisRiadok(con, "TS_POPIS", new System.Collections.Generic.Dictionary<string, object> { { col, Tag.ToString() } });
             }
         }
     }

@@ -665,13 +665,7 @@ namespace GeoTab5
         {
             bool zat = con.State != ConnectionState.Open;
             if (zat) con.Open();
-            bool jeRiadok = (int)new SqlCeCommand("Select Count(*) From GP_POPIS", con).ExecuteScalar() > 0;
-            SqlCeCommand cmd = new SqlCeCommand(jeRiadok ? "Update GP_POPIS Set cku = @cku, nku = @nku, nok = @nok"
-                : "Insert Into GP_POPIS (ROOT_Id, cku, nku, nok) Values (0, @cku, @nku, @nok)", con);
-            cmd.Parameters.AddWithValue("@cku", cisku);
-            cmd.Parameters.AddWithValue("@nku", tbKu.Text);
-            cmd.Parameters.AddWithValue("@nok", tbOkres.Text);
-            cmd.ExecuteNonQuery();
+            frmUdaje.ZapisRiadok(con, "GP_POPIS", new System.Collections.Generic.Dictionary<string, object> { { "cku", cisku }, { "nku", tbKu.Text }, { "nok", tbOkres.Text } });
             if (zat) con.Close();
         }
 

@@ -111,18 +111,28 @@ namespace GeoTab5
                 conn.Open();
                 foreach (string tab in Tabulky())
                 {
-                    List<Pole> ps = polia.FindAll(x => x.Tabulka == tab);
-                    bool jeRiadok = (int)new SqlCeCommand("SELECT COUNT(*) FROM " + tab, conn).ExecuteScalar() > 0;
-                    SqlCeCommand cmd = conn.CreateCommand();
-                    List<string> mena = ps.ConvertAll(p => p.Stlpec);
-                    cmd.CommandText = jeRiadok
-                        ? "UPDATE " + tab + " SET " + string.Join(", ", mena.ConvertAll(m => "[" + m + "] = @" + m))
-                        : "INSERT INTO " + tab + " (ROOT_Id, " + string.Join(", ", mena) + ") VALUES (0, " + string.Join(", ", mena.ConvertAll(m => "@" + m)) + ")";
-                    foreach (Pole p in ps) cmd.Parameters.AddWithValue("@" + p.Stlpec, Hodnota(p));
-                    cmd.ExecuteNonQuery();
+                    Dictionary<string, object> hodnoty = new Dictionary<string, object>();
+                    foreach (Pole p in polia.FindAll(x => x.Tabulka == tab)) hodnoty[p.Stlpec] = Hodnota(p);
+                    ZapisRiadok(conn, tab, hodnoty);
                 }
             }
             GeoTab.wasEdit = true;
+        }
+
+        /// <summary>
+        /// Zapíše hodnoty do jediného riadku tabuľky zákazky (GP_POPIS, TS_POPIS, ...): prepíše ho,
+        /// alebo ho vytvorí, ak ešte chýba. Spojenie musí byť otvorené.
+        /// </summary>
+        internal static void ZapisRiadok(SqlCeConnection conn, string tab, IDictionary<string, object> hodnoty)
+        {
+            bool jeRiadok = (int)new SqlCeCommand("SELECT COUNT(*) FROM " + tab, conn).ExecuteScalar() > 0;
+            List<string> mena = new List<string>(hodnoty.Keys);
+            SqlCeCommand cmd = conn.CreateCommand();
+            cmd.CommandText = jeRiadok
+                ? "UPDATE " + tab + " SET " + string.Join(", ", mena.ConvertAll(m => "[" + m + "] = @" + m))
+                : "INSERT INTO " + tab + " (ROOT_Id, " + string.Join(", ", mena) + ") VALUES (0, " + string.Join(", ", mena.ConvertAll(m => "@" + m)) + ")";
+            foreach (string m in mena) cmd.Parameters.AddWithValue("@" + m, hodnoty[m]);
+            cmd.ExecuteNonQuery();
         }
     }
 }
