@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.IO;
 using System.Windows.Forms;
 
@@ -15,6 +16,7 @@ namespace GeoTab5
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             prepareData();
+            keepSettings();
             if (args.Length > 0) Application.Run(new GeoTab(args));
             else Application.Run(new GeoTab());
         }
@@ -34,6 +36,16 @@ namespace GeoTab5
                 if (!File.Exists(Path.Combine(dir, db)) && File.Exists(src)) File.Copy(src, Path.Combine(dir, db));
             }
             return dir;
+        }
+
+        /// <summary>
+        /// Mono zapíše pri Save() textové nastavenia, ktoré neboli v tom istom behu priradené, ako prázdne:
+        /// každé nastavenie oboch tried sa preto raz priradí samo sebe.
+        /// </summary>
+        internal static void keepSettings()
+        {
+            foreach (ApplicationSettingsBase s in new ApplicationSettingsBase[] { Properties.Settings.Default, BRADARIX.Properties.Settings.Default })
+                foreach (SettingsProperty p in s.Properties) s[p.Name] = s[p.Name];
         }
     }
 }

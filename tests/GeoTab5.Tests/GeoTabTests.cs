@@ -24,7 +24,15 @@ namespace GeoTab5.Tests
             Directory.SetCurrentDirectory(AppDomain.CurrentDomain.BaseDirectory);
             var prepare = typeof(GeoTab).Assembly.GetType("GeoTab5.Program").GetMethod("prepareData", BindingFlags.Static | BindingFlags.NonPublic);
             GeoTab.cisKu = 0; GeoTab.wasEdit = false; GeoTab.vecneBrem = false; GeoTab.iskn = false; GeoTab.saveFileName = "";
-            return (string)prepare.Invoke(null, null);
+            string dir = (string)prepare.Invoke(null, null);
+            KeepSettings();
+            return dir;
+        }
+
+        /// <summary>The settings pass of the program's start.</summary>
+        internal static void KeepSettings()
+        {
+            typeof(GeoTab).Assembly.GetType("GeoTab5.Program").GetMethod("keepSettings", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
         }
 
         /// <summary>The main window as the program starts it, past the licence message.</summary>
@@ -83,17 +91,27 @@ namespace GeoTab5.Tests
         {
             lock (Gt.Gate)
             {
+                Gt.NewData();
                 string file = Path.Combine(Path.GetTempPath(), "gt5set_" + Guid.NewGuid().ToString("N") + ".cnf");
                 var s = GeoTab5.Properties.Settings.Default;
                 string oldDir = s.PracAdr;
-                s.PracAdr = "/tmp/zakazky"; s.SortVv = 2; s.EmailPort = 587;
+                var b = BRADARIX.Properties.Settings.Default;
+                s.PracAdr = "/tmp/zakazky"; s.SortVv = 2; s.EmailPort = 587; b.DefaultDataDir = "/tmp/iskn";
                 UpdateMe.SettingsIO.Export(file);
-                s.PracAdr = "iné"; s.SortVv = 1; s.EmailPort = 25;
+                s.PracAdr = "iné"; s.SortVv = 1; s.EmailPort = 25; b.DefaultDataDir = "";
                 UpdateMe.SettingsIO.Import(file);
                 Assert.Equal("/tmp/zakazky", s.PracAdr);
                 Assert.Equal((byte)2, s.SortVv);
                 Assert.Equal(587, s.EmailPort);
+                // the import saved both settings classes: a reload finds the set values and the untouched ones intact
+                s.Reload(); b.Reload();
+                Assert.Equal((byte)2, s.SortVv);
+                Assert.Equal("GT5.xsd", s.XsdTemplGT5);
+                Assert.Equal("Výkaz výmer", s.VVnadpisKN);
+                Assert.Equal("/tmp/iskn", b.DefaultDataDir);
+                Gt.KeepSettings();
                 s.PracAdr = oldDir; s.SortVv = 1; s.EmailPort = 25; s.Save();
+                b.DefaultDataDir = ""; b.Save();
                 File.Delete(file);
             }
         }
