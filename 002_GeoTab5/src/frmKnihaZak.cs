@@ -82,7 +82,7 @@ namespace GeoTab5
             tbZakaznik.Text = r["zakaznik_Name"].ToString();
         }
 
-        /// <summary>Prevezme územie, obec, okres, účel a číslo GP z otvorenej zákazky.</summary>
+        /// <summary>Prevezme územie, okres, účel a číslo GP z otvorenej zákazky.</summary>
         private void ZGp()
         {
             using (SqlCeConnection con = new SqlCeConnection(Properties.Settings.Default.GPdataConStr))
@@ -120,7 +120,9 @@ namespace GeoTab5
             connLite.Open();
             try
             {
-                if (ico > 0 && Convert.ToInt32(new SQLiteCommand("SELECT COUNT(*) FROM Dodavatel WHERE ico = " + ico, connLite).ExecuteScalar()) == 0)
+                SQLiteCommand cmdIco = new SQLiteCommand("SELECT COUNT(*) FROM Dodavatel WHERE ico = @ico", connLite);
+                cmdIco.Parameters.AddWithValue("@ico", ico);
+                if (ico > 0 && Convert.ToInt32(cmdIco.ExecuteScalar()) == 0)
                     kniha.createFirm(connLite, ico);
                 kniha.writeZak(connLite, dodZak, values, sep);
             }

@@ -58,7 +58,6 @@ namespace GeoTab5 {
             this.taStavba = new GeoTab5.dsVstupyDielStavbaTableAdapters.STAVBATableAdapter();
             this.drsTableAdapter = new GeoTab5.dsVstupyDielStavbaTableAdapters.drsTableAdapter();
             this.chbNova = new System.Windows.Forms.CheckBox();
-            ((System.ComponentModel.ISupportInitialize)(this.bsStavba)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.dsVstupyStvb)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.dgvStavba)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.bsStDrs)).BeginInit();
@@ -186,6 +185,7 @@ namespace GeoTab5 {
             this.dgvStavba.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
             this.dgvStavba.Size = new System.Drawing.Size(310, 133);
             this.dgvStavba.TabIndex = 46;
+            this.dgvStavba.MouseClick += new System.Windows.Forms.MouseEventHandler(this.dgvStavba_MouseClick);
             // 
             // dscpa
             // 
@@ -274,6 +274,7 @@ namespace GeoTab5 {
             this.chbRusParc.Size = new System.Drawing.Size(15, 14);
             this.chbRusParc.TabIndex = 58;
             this.chbRusParc.UseVisualStyleBackColor = true;
+            this.chbRusParc.CheckedChanged += new System.EventHandler(this.chbRusParc_CheckedChanged);
             // 
             // btnAcceptChanges
             // 
@@ -367,7 +368,6 @@ namespace GeoTab5 {
             this.Text = "Stavby";
             this.Deactivate += new System.EventHandler(this.frmStavby_Deactivate);
             this.Load += new System.EventHandler(this.frmStavby_Load);
-            ((System.ComponentModel.ISupportInitialize)(this.bsStavba)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.dsVstupyStvb)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.dgvStavba)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.bsStDrs)).EndInit();

@@ -106,6 +106,7 @@ namespace GeoTab5 {
 
                 cmbParcDs.SelectedValue = dtRow["ds_cpan"];
                 cmbParcNs.SelectedValue = dtRow["PARCELA_NS_Id"];
+                if (dtRow["PARCELA_NS_Id"] == DBNull.Value) cmbParcNs.SelectedIndex = -1;   // Mono selects the first item for DBNull
                 chbRusParc.Checked = Convert.ToBoolean(dtRow["zrus"]);
 
                 cmbParcDs.Enabled = !chbNova.Checked;
@@ -301,7 +302,7 @@ namespace GeoTab5 {
                     // Runs from the last selected row to the first, because removing a row shrinks
                     // SelectedRows and would shift the indices still to be visited.
                     for (int i = rowCount - 1; i >= 0; i--) {
-                        dgv.Rows.Remove(dgv.SelectedRows[i]); //odstrani oznacene riadky z datagridview
+                        ((DataRowView)dgv.SelectedRows[i].DataBoundItem).Delete(); //odstrani oznacene riadky z datagridview
                     }
                 }
             }
@@ -355,6 +356,18 @@ namespace GeoTab5 {
             }
 
 
+        }
+
+        private void chbRusParc_CheckedChanged(object sender, EventArgs e) {
+            // An abolished building cannot have a new-state parcel, so the choice is cleared and locked.
+            if (chbRusParc.Checked) cmbParcNs.SelectedIndex = -1;
+            cmbParcNs.Enabled = !chbRusParc.Checked;
+        }
+
+        private void dgvStavba_MouseClick(object sender, MouseEventArgs e) {
+            // Mono leaves the current row where it was when a row header is clicked.
+            DataGridView.HitTestInfo hit = dgvStavba.HitTest(e.X, e.Y);
+            if (hit.Type == DataGridViewHitTestType.RowHeader) bsStavba.Position = hit.RowIndex;
         }
 
         private void btnDrpNs_Click(object sender, EventArgs e) {

@@ -144,5 +144,50 @@ namespace GeoTab5.Tests
                 }
             }
         }
+            [Fact]
+        public void BuildingIsAbolishedAndDeleted()
+        {
+            lock (Gt.Gate)
+            {
+                Gt.NewData();
+                Order.Make();
+                using (var closer = new ModalCloser())
+                {
+                    var f = new frmVstupKnN();
+                    closer.Keep(f);
+                    f.Show();
+                    Ui.Pump();
+                    // the former-state mode, as for the building of 1234/5
+                    var st = new frmStavby(1, (System.Collections.IList)Ui.Call(f, "ParcelyDs"), (System.Collections.IList)Ui.Call(f, "ParcelyNs"));
+                    closer.Keep(st);
+                    st.Show();
+                    Ui.Pump();
+                    Assert.Equal("rodinný dom", Ui.Get<TextBox>(st, "textBox1").Text);
+                    Ui.Get<TextBox>(st, "tbStavPopis").Text = "rodinný dom";
+                    Ui.Get<CheckBox>(st, "chbRusParc").Checked = true;
+                    Ui.Get<Button>(st, "btnAcceptChanges").PerformClick();
+                    Ui.Pump();
+                    Assert.DoesNotContain(closer.Seen, s => s.Contains("Rušená parcela"));
+                    Assert.Equal(true, Order.Scalar("SELECT zrus FROM STAVBA"));
+                    Assert.Equal(DBNull.Value, Order.Scalar("SELECT PARCELA_NS_Id FROM STAVBA"));
+                    Assert.Equal(1, Order.Scalar("SELECT COUNT(*) FROM RUSENE_STAVBY"));
+                    st.Close();
+
+                    // reopened, the abolished building shows no new-state parcel; then it is deleted
+                    st = new frmStavby(1, (System.Collections.IList)Ui.Call(f, "ParcelyDs"), (System.Collections.IList)Ui.Call(f, "ParcelyNs"));
+                    closer.Keep(st);
+                    st.Show();
+                    Ui.Pump();
+                    Assert.Equal(-1, Ui.Get<ComboBox>(st, "cmbParcNs").SelectedIndex);
+                    Ui.Get<DataGridView>(st, "dgvStavba").Rows[0].Selected = true;
+                    closer.Reply("Naozaj zmazať", DialogResult.Yes);
+                    Ui.Get<Button>(st, "btnZrusStav").PerformClick();
+                    Ui.Pump();
+                    Assert.Equal(0, Order.Scalar("SELECT COUNT(*) FROM STAVBA"));
+                    st.Close();
+                    f.Close();
+                }
+            }
+        }
     }
 }
