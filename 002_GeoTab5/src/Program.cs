@@ -23,12 +23,12 @@ namespace GeoTab5
 
         /// <summary>
         /// Nastaví DataDirectory na priečinok údajov používateľa (%APPDATA%\Codebook, ako ho používa
-        /// bakGpData) a doplní doň chýbajúce databázy z priečinka programu.
+        /// bakGpData) s priečinkom obrázkov a doplní doň chýbajúce databázy z priečinka programu.
         /// </summary>
         internal static string prepareData()
         {
             string dir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Codebook");
-            Directory.CreateDirectory(dir);
+            Directory.CreateDirectory(Path.Combine(dir, "Gt5Img"));   // obrázky (logo firmy), ktoré sa zálohujú s číselníkmi
             AppDomain.CurrentDomain.SetData("DataDirectory", dir);
             foreach (string db in databazy)
             {

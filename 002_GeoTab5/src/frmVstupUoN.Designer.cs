@@ -88,7 +88,6 @@ namespace GeoTab5
             this.label3 = new System.Windows.Forms.Label();
             this.tbInaParc = new System.Windows.Forms.TextBox();
             ((System.ComponentModel.ISupportInitialize)(this.dsVstupy1)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.bsParDs)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.dgvDs)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.bsParNs)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.bsDsDrp)).BeginInit();
@@ -756,7 +755,6 @@ namespace GeoTab5
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmVstupUo_FormClosing);
             this.Load += new System.EventHandler(this.frmVstupUo_Load);
             ((System.ComponentModel.ISupportInitialize)(this.dsVstupy1)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.bsParDs)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.dgvDs)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.bsParNs)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.bsDsDrp)).EndInit();

@@ -134,6 +134,8 @@ namespace System.Data.SqlServerCe
                     string alias = m.Groups[4].Value;
                     if (alias == "" || Regex.IsMatch(alias, "^(WHERE|ORDER|GROUP|LEFT|RIGHT|INNER|JOIN|ON|UNION|LIMIT|HAVING)$", RegexOptions.IgnoreCase)) alias = table;
                     sql = sql.Substring(0, sel.Length) + "[" + alias + "].rowid AS __rid, " + sql.Substring(sel.Length);
+                    // SQL Server Compact reads a table without ORDER BY in its stored order; SQLite may answer from an index.
+                    if (!Regex.IsMatch(sql, @"\b(ORDER\s+BY|GROUP\s+BY|UNION|JOIN|LIMIT)\b", RegexOptions.IgnoreCase)) sql += " ORDER BY [" + alias + "].rowid";
                 }
             }
             cmd.CommandText = sql;

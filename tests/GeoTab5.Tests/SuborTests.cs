@@ -75,6 +75,16 @@ namespace GeoTab5.Tests
                     // the quick save and Uložiť stay behind the licence check
                     Ui.Call(main, "btnSaveGt5_Click", null, EventArgs.Empty);
                     Assert.Contains(closer.Seen, s => s.Contains("nie je licencovaný"));
+
+                    // Import z grafiky onto the opened order: parcels and parts as in the file, the building stays on its parcel
+                    string gpz = Path.Combine(Path.GetDirectoryName(gt5), "vlastny.gpz");
+                    File.WriteAllLines(gpz, new[] { "1;1234/5;120;13;18;1;70;1;1234/5;70;13;18", "1;1234/5;120;13;18;2;50;1;1234/6;50;7;0",
+                        "1;100/1;300;7;0;3;200;1;100/1;200;7;0", "1;100/1;300;7;0;4;100;1;100/2;100;7;0", "1;200;80;2;0;5;80;1;200;80;2;0" });
+                    closer.Answer = f => Ui.AnswerFile(f, gpz);
+                    Ui.Call(main, "tsMnImportGeoplot_Click", null, EventArgs.Empty);
+                    Assert.Equal(5, Order.Scalar("SELECT COUNT(*) FROM PARCELA_NS"));
+                    Assert.Equal(5, Order.Scalar("SELECT COUNT(*) FROM DIEL"));
+                    Assert.Equal("1234/5", Order.Scalar("SELECT ns.cpa FROM STAVBA st INNER JOIN PARCELA_NS ns ON ns.PARCELA_NS_Id = st.PARCELA_NS_Id"));
                     main.Close();
                 }
             }
@@ -194,6 +204,7 @@ namespace GeoTab5.Tests
                     Order.Exec("INSERT INTO AoverCdb (cislo_opravnenia, meno, priezvisko) VALUES ('123/2020', 'Ján', 'Overovateľ')");
                     Ui.Call(main, "gPDoCentrálnychToolStripMenuItem_Click", null, EventArgs.Empty);
                     Assert.True(File.Exists(Path.Combine(central, "CisGP.db3")));
+                    Assert.DoesNotContain(closer.Seen, x => x.Contains("Problém so zálohovaním obrázkov"));
                     Order.Exec("DELETE FROM AoverCdb", "DELETE FROM drp");
                     Ui.Call(main, "gPZCentrálnychToolStripMenuItem_Click", null, EventArgs.Empty);
                     Assert.Equal(1, Order.Scalar("SELECT COUNT(*) FROM AoverCdb"));
@@ -221,7 +232,10 @@ namespace GeoTab5.Tests
                     closer.Keep(grid);
                     grid.Show();
                     Ui.Pump();
-                    grid.dt.Rows.Add(999999, "Skúšobné", "SKU", 9, 582000, 101);
+                    // a new entry typed into the empty last row, as a user adds it
+                    var cells = grid.dgvCis.Rows[grid.dgvCis.Rows.Count - 1].Cells;
+                    object[] entry = { 999999, "Skúšobné", "SKU", 9, 582000, 101 };
+                    for (int i = 0; i < entry.Length; i++) cells[i].Value = entry[i];
                     grid.dt.Rows.Cast<DataRow>().First(r => (int)r["cisku"] == 800001)["nazov"] = "Staré Mesto - zmena";
                     grid.dt.Rows.Cast<DataRow>().First(r => (int)r["cisku"] == 804959).Delete();
                     grid.btnUlozit.PerformClick();
