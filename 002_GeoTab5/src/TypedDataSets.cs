@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Data;
 using System.Data.Common;
+using System.Linq;
 using System.Data.SQLite;
 using System.Data.SqlServerCe;
 
@@ -39,6 +40,16 @@ namespace GeoTab5
         {
             var a = new SqlCeDataAdapter(select, new SqlCeConnection(Properties.Settings.Default.GPdataConStr));
             new SqlCeCommandBuilder(a);
+            // Vložený riadok preberie identitu, ktorú mu dala databáza, aby ho ďalšia zmena našla.
+            a.RowUpdated += (s, e) =>
+            {
+                DataColumn id = e.Row.Table.Columns.Cast<DataColumn>().FirstOrDefault(c => c.AutoIncrement);
+                if (e.StatementType != StatementType.Insert || e.Status != UpdateStatus.Continue || id == null) return;
+                bool ro = id.ReadOnly;
+                id.ReadOnly = false;
+                e.Row[id] = Convert.ChangeType(new SqlCeCommand("SELECT @@IDENTITY", (SqlCeConnection)e.Command.Connection).ExecuteScalar(), id.DataType);
+                id.ReadOnly = ro;
+            };
             return a;
         }
 
@@ -67,7 +78,7 @@ namespace GeoTab5
         {
             DataSetName = "dsVstupy";
             Tables.AddRange(new DataTable[] { PARCELA_DS = new PARCELA_DSDataTable(), PARCELA_NS = new PARCELA_NSDataTable(), DIEL = new DIELDataTable(),
-                VVextras = new VVextrasDataTable(), ds_drp = new GtTable("ds_drp", "SELECT drp, skratka, popall FROM drp"), povod = new GtTable("povod", "SELECT * FROM povod") });
+                VVextras = new VVextrasDataTable(), ds_drp = new GtTable("ds_drp", "SELECT drp, skratka, popall AS popis FROM drp"), povod = new GtTable("povod", "SELECT * FROM povod") });
             Relations.Add(new DataRelation("PARCELA_DS_ds_drp", PARCELA_DS.Columns["drp"], ds_drp.Columns["drp"], false));
             Relations.Add(new DataRelation("PARCELA_DS_VVextras", PARCELA_DS.Columns["cpan"], VVextras.Columns["cpanEx"]));
             // Zmena alebo zrušenie parcely prenáša jej kľúč cpan do dielov, ktoré z nej vznikli alebo ju tvoria.
@@ -185,7 +196,7 @@ namespace GeoTab5.dsVstupyTableAdapters
     public class PARCELA_NSTableAdapter : GtTableAdapter { public PARCELA_NSTableAdapter() : base("SELECT * FROM PARCELA_NS") { } }
     public class DIELTableAdapter : GtTableAdapter { public DIELTableAdapter() : base("SELECT * FROM DIEL") { } }
     public class VVextrasTableAdapter : GtTableAdapter { public VVextrasTableAdapter() : base("SELECT * FROM VVextras") { } }
-    public class ds_drpTableAdapter : GtTableAdapter { public ds_drpTableAdapter() : base("SELECT drp, skratka, popall FROM drp") { } }
+    public class ds_drpTableAdapter : GtTableAdapter { public ds_drpTableAdapter() : base("SELECT drp, skratka, popall AS popis FROM drp") { } }
 }
 
 namespace GeoTab5.dsVstupyDielStavbaTableAdapters

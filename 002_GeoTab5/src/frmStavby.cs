@@ -302,7 +302,7 @@ namespace GeoTab5 {
                     // Runs from the last selected row to the first, because removing a row shrinks
                     // SelectedRows and would shift the indices still to be visited.
                     for (int i = rowCount - 1; i >= 0; i--) {
-                        ((DataRowView)dgv.SelectedRows[i].DataBoundItem).Delete(); //odstrani oznacene riadky z datagridview
+                        ((DataRowView)dgv.SelectedRows[i].DataBoundItem).Delete(); //odstrani oznacene riadky z datagridview (Mono's Rows.Remove leaves the bound row)
                     }
                 }
             }

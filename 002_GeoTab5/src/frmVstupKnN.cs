@@ -194,13 +194,24 @@ namespace GeoTab5
             return true;
         }
 
+        /// <summary>Vymaže parcelu aj s jej dielmi a stavbami, ako Vymazať vo vstupe UO.</summary>
         private void Vymaz(BindingSource bs, GtTableAdapter ta, DataTable dt)
         {
             if (bs.Current == null) return;
             DataRow r = ((DataRowView)bs.Current).Row;
-            r.Delete();
+            bool ds = dt == dsVstupy1.PARCELA_DS;
+            object kluc = ds ? r["cpan"] : r["PARCELA_NS_Id"];
+            r.Delete();   // diely idú s ňou cez vzťah tabuliek
+            taDiel.Update(dsVstupy1.DIEL.Select(null, null, DataViewRowState.Deleted));
             ta.Update(r);
-            dt.AcceptChanges();
+            using (SqlCeConnection conn = new SqlCeConnection(Properties.Settings.Default.GPdataConStr))
+            {
+                conn.Open();
+                SqlCeCommand cmd = new SqlCeCommand("DELETE FROM STAVBA WHERE " + (ds ? "ds_cpan" : "PARCELA_NS_Id") + " = @kluc", conn);
+                cmd.Parameters.AddWithValue("@kluc", kluc);
+                cmd.ExecuteNonQuery();
+            }
+            dsVstupy1.AcceptChanges();
             GeoTab.wasEdit = true;
             sucty();
         }

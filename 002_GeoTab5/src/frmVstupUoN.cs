@@ -477,7 +477,7 @@ namespace GeoTab5
                             pairIndex = bsParNs.Find("cpan", dgv.SelectedRows[i].Cells["cpanDs"].Value);
                             if (pairIndex > -1) bsParNs.RemoveAt(pairIndex);
                         }
-                        dgv.Rows.Remove(dgv.SelectedRows[i]);
+                        ((DataRowView)dgv.SelectedRows[i].DataBoundItem).Delete();   // Mono's Rows.Remove leaves the bound row
                     }
                 }
             }

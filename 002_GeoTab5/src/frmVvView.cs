@@ -14,7 +14,6 @@ namespace GeoTab5
     {
         internal DataGridView dgvVv = new DataGridView { Dock = DockStyle.Fill, ReadOnly = true, AllowUserToAddRows = false, AllowUserToDeleteRows = false };
         internal Label lblNadpis = new Label { Dock = DockStyle.Top, Height = 28, TextAlign = ContentAlignment.MiddleCenter, Font = new Font(FontFamily.GenericSansSerif, 11f, FontStyle.Bold) };
-        internal Label lblSucty = new Label { Dock = DockStyle.Bottom, Height = 22 };
         internal DataTable dtVv = new DataTable("VVtab1");
 
         protected frmVvView(string nadpis)
@@ -25,7 +24,6 @@ namespace GeoTab5
             lblNadpis.Text = nadpis;
             Controls.Add(dgvVv);
             Controls.Add(lblNadpis);
-            Controls.Add(lblSucty);
             Load += frmVvView_Load;
         }
 
@@ -38,8 +36,6 @@ namespace GeoTab5
                 dtVv.Load(cmd.ExecuteReader());
             }
             dgvVv.DataSource = dtVv;
-            object ds = dtVv.Compute("Sum(ds_vym)", ""), ns = dtVv.Compute("Sum(ns_vym)", "");
-            lblSucty.Text = "Spolu výmera doterajšieho stavu: " + ds + " m², nového stavu: " + ns + " m²";
         }
     }
 

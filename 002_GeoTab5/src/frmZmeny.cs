@@ -670,7 +670,7 @@ namespace GeoTab5
                 {
                     for (int i = count - 1; i >= 0; i--)
                     {
-                        dgv.Rows.Remove(dgv.SelectedRows[i]);
+                        ((DataRowView)dgv.SelectedRows[i].DataBoundItem).Delete();   // Mono's Rows.Remove leaves the bound row
                     }
                 }
             }

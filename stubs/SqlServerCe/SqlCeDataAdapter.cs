@@ -17,6 +17,13 @@ namespace System.Data.SqlServerCe
         public new SqlCeCommand DeleteCommand { get { return (SqlCeCommand)base.DeleteCommand; } set { base.DeleteCommand = value; } }
 
         public event EventHandler<RowUpdatingEventArgs> RowUpdating;
+        public event EventHandler<RowUpdatedEventArgs> RowUpdated;
+
+        protected override void OnRowUpdated(RowUpdatedEventArgs value)
+        {
+            var h = RowUpdated;
+            if (h != null) h(this, value);
+        }
 
         protected override void OnRowUpdating(RowUpdatingEventArgs value)
         {

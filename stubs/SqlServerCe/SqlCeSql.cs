@@ -36,6 +36,7 @@ namespace System.Data.SqlServerCe
                 string t = p.Item1;
                 t = Regex.Replace(t, @"\bN(?=$)", "", RegexOptions.None); // N'...' literal prefix
                 t = Regex.Replace(t, @"\bISNULL\s*\(", "IFNULL(", RegexOptions.IgnoreCase);
+                t = Regex.Replace(t, @"@@IDENTITY\b", "last_insert_rowid()", RegexOptions.IgnoreCase);
                 t = Regex.Replace(t, @"\bAs\s+(Numeric|Decimal|Money|Float)\s*(\(\s*\d+\s*(,\s*\d+\s*)?\))?", "AS REAL", RegexOptions.IgnoreCase);
                 t = Regex.Replace(t, @"\bINFORMATION_SCHEMA\.TABLES\b", "(SELECT name AS TABLE_NAME FROM sqlite_master WHERE type='table' AND name NOT LIKE 'sqlite_%')", RegexOptions.IgnoreCase);
                 t = Regex.Replace(t, @"\bINFORMATION_SCHEMA\.COLUMNS\b", "(SELECT m.name AS TABLE_NAME, p.name AS COLUMN_NAME, p.type AS DATA_TYPE FROM sqlite_master m JOIN pragma_table_info(m.name) p WHERE m.type='table')", RegexOptions.IgnoreCase);

@@ -51,6 +51,39 @@ namespace GeoTab5.Tests
                     Assert.Contains(closer.Seen, s => s.Contains("uplicit") || s.Contains("už použité"));
                     Assert.Equal(1, Order.Scalar("SELECT COUNT(*) FROM PARCELA_DS WHERE drn = 2"));
 
+                    // the parcel added while the screen is open: a part of it, then an edit, then its delete
+                    var bsParDs = Ui.Get<BindingSource>(f, "bsParDs");
+                    Assert.Equal(1, bsParDs.Count);   // only the E and PK parcels
+                    bsParDs.Position = bsParDs.Find("cpan", "003000000002");
+                    Ui.Pump();
+                    closer.Answer = d =>
+                    {
+                        if (!(d is frmZmeny)) return false;
+                        Ui.Get<Button>(d, "btnAdd").PerformClick();
+                        Ui.Get<TextBox>(d, "tbDiel").Text = "7";
+                        Ui.Get<TextBox>(d, "tbVym").Text = "200";
+                        Ui.Get<ComboBox>(d, "cmbParc").SelectedValue = "012340050001";
+                        Ui.Get<Button>(d, "btnAcceptChanges").PerformClick();
+                        return false;
+                    };
+                    Ui.Call(f, "btnZmeny_Click", null, EventArgs.Empty);
+                    Ui.Pump();
+                    closer.Answer = d => false;
+                    Assert.Equal("003000000002", Order.Scalar("SELECT ds_cpan FROM DIEL WHERE cdi = 7"));
+                    Assert.Equal(300, Order.Scalar("SELECT vym FROM PARCELA_NS WHERE cpan = '003000000002'"));
+                    Ui.Get<TextBox>(f, "tbVymDs").Text = "600";
+                    Ui.Get<Button>(f, "btnAcceptChanges").PerformClick();
+                    Assert.Equal(600, Order.Scalar("SELECT vym FROM PARCELA_DS WHERE cpan = '003000000002'"));
+                    Assert.Equal(400, Order.Scalar("SELECT vym FROM PARCELA_NS WHERE cpan = '003000000002'"));
+                    Assert.Equal("orná pôda", Ui.Get<TextBox>(f, "tbDrp").Text);
+                    Ui.Call(f, "setPanels", (byte)1);
+                    Ui.Get<DataGridView>(f, "dgvDs").Rows[bsParDs.Position].Selected = true;
+                    closer.Reply("Naozaj zmazať", DialogResult.Yes);
+                    Ui.Call(f, "btnDelete_Click", null, EventArgs.Empty);
+                    Assert.Equal(0, Order.Scalar("SELECT COUNT(*) FROM PARCELA_NS WHERE cpan = '003000000002'"));
+                    Assert.Equal(0, Order.Scalar("SELECT COUNT(*) FROM PARCELA_DS WHERE cpan = '003000000002'"));
+                    Assert.Equal(0, Order.Scalar("SELECT COUNT(*) FROM DIEL WHERE ds_cpan = '003000000002'"));
+
                     // validation of a parcel number and a land type
                     Assert.NotEqual("", new Funkcie.Upravy().areBannedChar("30x"));
                     Ui.Get<TextBox>(f, "tbDrpDs").Text = "12";
@@ -138,6 +171,13 @@ namespace GeoTab5.Tests
                     st.Close();
                     Assert.Equal((short)15, Order.Scalar("SELECT drs FROM STAVBA WHERE popis = 'garáž'"));
                     Assert.Equal("0", Order.Scalar("SELECT ds_cpan FROM STAVBA WHERE popis = 'garáž'"));
+
+                    // Vymazať NS of 1234/5 takes its part and its building with it
+                    f.bsParNs.Position = f.bsParNs.Find("cpan", "012340050001");
+                    f.btnVymazatNs.PerformClick();
+                    Assert.Equal(0, Order.Scalar("SELECT COUNT(*) FROM PARCELA_NS WHERE cpan = '012340050001'"));
+                    Assert.Equal(0, Order.Scalar("SELECT COUNT(*) FROM DIEL WHERE ns_cpan = '012340050001'"));
+                    Assert.Equal(0, Order.Scalar("SELECT COUNT(*) FROM STAVBA"));   // the house and the garage stood on it
 
                     f.Close();
                     Assert.True((int)Order.Scalar("SELECT COUNT(*) FROM VVtab1 WHERE zm_cdi = 3") > 0);
