@@ -63,7 +63,7 @@ namespace Funkcie
 
         /// <summary>
         /// The public properties read these fields, so they keep their old values until the form
-        /// has been deactivated once.
+        /// has been deactivated or closed once.
         /// </summary>
         private void frmSurTxt_Deactivate(object sender, EventArgs e)
         {
@@ -324,6 +324,7 @@ namespace Funkcie
             this.Name = "frmSurTxt";
             this.Text = "Pravouhlé súradnice";
             this.Deactivate += new System.EventHandler(this.frmSurTxt_Deactivate);
+            this.FormClosing += (s, e) => this.frmSurTxt_Deactivate(s, e);   // Mono raises no Deactivate when the dialog closes
             this.Load += new System.EventHandler(this.frmSurTxt_Load);
             this.groupBox1.ResumeLayout(false);
             this.groupBox1.PerformLayout();

@@ -491,8 +491,10 @@ namespace GeoTab5
                     dr.EndEdit();
                 }
             }
+            int ss = lbxVyber.SelectedIndex;
             da.Update(dtZoz);
             dtZoz.AcceptChanges();
+            lbxVyber.SelectedIndex = ss;   // Mono's bound list drops its selection here
         }
 
         private void btnRejectChanges_Click(object sender, EventArgs e)

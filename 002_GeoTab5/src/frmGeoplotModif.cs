@@ -11,9 +11,9 @@ namespace GeoTab5
     /// </summary>
     public class frmGeoplotModif : Form
     {
-        internal TextBox tbCiel = new TextBox { Width = 420 };
+        internal TextBox tbCiel = new TextBox { Width = 300 };
         internal TextBox tbProtokol = new TextBox { Multiline = true, ReadOnly = true, Dock = DockStyle.Fill, ScrollBars = ScrollBars.Vertical };
-        internal Button btnCiel = new Button { Text = "..." }, btnAktualizuj = new Button { Text = "Aktualizovať", Width = 100 };
+        internal Button btnCiel = new Button { Text = "...", Width = 30 }, btnAktualizuj = new Button { Text = "Aktualizovať", Width = 100 };
 
         public frmGeoplotModif()
         {

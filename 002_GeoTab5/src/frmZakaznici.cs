@@ -37,6 +37,8 @@ namespace GeoTab5
     {
       InitializeComponent();
       ico = ico1;
+      // Mono re-sorts an edited row at once while the position stays: the row stays current, as under .NET.
+      bsObj.ListChanged += (s, e) => { if (e.ListChangedType == ListChangedType.ItemMoved && e.OldIndex == bsObj.Position) bsObj.Position = e.NewIndex; };
     }
     public Int32 idProperty
     {
@@ -100,6 +102,7 @@ namespace GeoTab5
       dtZoz.PrimaryKey = keys;
       // Find and the name filter compare without regard to case.
       dtZoz.CaseSensitive = false;
+      bsObj.Position = 0;   // Mono keeps the old position past the end of a shorter table
       bsObj.DataSource = dtZoz;
       bsObj.Sort = "meno";
 

@@ -209,6 +209,12 @@ namespace BRADARIX
                     OleDbDataReader reader = comman.ExecuteReader();
                     resu = resu + datfil.FillSqlCeFromOleDataReader(conCeString, reader, arrPart[indx]);
                     reader.Close();
+                    // E parcels get their text number from cpa and cpu, as the Parcely rows above
+                    comanCdb.CommandText = "SELECT cpa,cpatxt,cpu From " + arrPart[indx];
+                    conCdb.Open();
+                    SqlCeResultSet rsE = comanCdb.ExecuteResultSet(ResultSetOptions.Updatable);
+                    while (rsE.Read()) { rsE.SetString(1, Funkcie.Upravy.cpstr((ulong)rsE.GetInt64(0) * 100 + rsE.GetByte(2))); rsE.Update(); }
+                    conCdb.Close();
                     progPerc1 = ((indx + 1)) * 100 / arrPart.Length;
                     bw.ReportProgress(progPerc1, progLbl1);
 
@@ -567,12 +573,14 @@ namespace BRADARIX
             string fTmp = "Parcely";
             int cpatxtOrd = -1;
             int cpaOrd = -1;
-            if (tblName == fTmp)
+            int cpuOrd = -1;   // ParcelyE: the text number takes the part number cpu as well
+            if (tblName == fTmp || tblName == "ParcelyE")
             {
                 try
                 {
                     cpatxtOrd = rs.GetOrdinal("cpatxt");
                     cpaOrd = rs.GetOrdinal("cpa");
+                    if (tblName != fTmp) cpuOrd = rs.GetOrdinal("cpu");
                 }
                 catch
                 {
@@ -633,12 +641,13 @@ namespace BRADARIX
                     // This runs after the generic field copy so that cpatxt, which has no column
                     // in the file, is filled in for every Parcely row. It needs both ordinals, so
                     // the lookup above falls back to -1 when either column is missing.
-                    if (tblName == fTmp && cpatxtOrd > -1 && cpaOrd > -1)
+                    if (cpatxtOrd > -1 && cpaOrd > -1)
                     {
-                        // The text parcel number is built from cpa times 100, the same form the
-                        // dbf import uses. An empty or non-numeric cpa value here makes
-                        // ulong.Parse throw out of the import.
-                        object tmp = Funkcie.Upravy.cpstr(ulong.Parse(val[(int)fieldsNew[cpaOrd, 2]]) * 100);
+                        // The text parcel number is built from cpa times 100 (plus cpu for an E
+                        // parcel), the same form the dbf import uses. An empty or non-numeric cpa
+                        // value here makes ulong.Parse throw out of the import.
+                        int cpuIx = cpuOrd > -1 ? (int)fieldsNew[cpuOrd, 2] : -1;
+                        object tmp = Funkcie.Upravy.cpstr(ulong.Parse(val[(int)fieldsNew[cpaOrd, 2]]) * 100 + (cpuIx > -1 ? ulong.Parse(val[cpuIx]) : 0));
                         record.SetValue(cpatxtOrd, tmp);
                     }
                     rs.Insert(record);

@@ -128,6 +128,14 @@ namespace GeoTab5.Tests
                     Assert.Equal("1235", dgv.CurrentRow.Cells["cpatxt"].Value);
                     find.Close();
 
+                    // an E parcel is found by its text number on the ParcelyE tab
+                    Assert.Equal("", ep.startViewerFind(Psw(Cku + dir + "2" + "300"), Cku, dir, 2, "300"));
+                    find = Application.OpenForms.OfType<frmViewerEnter>().Last();
+                    Ui.Pump();
+                    dgv = (DataGridView)Ui.Get<TabControl>(find, "tabs").SelectedTab.Controls[0];
+                    Assert.Equal("300", dgv.CurrentRow.Cells["cpatxt"].Value);
+                    find.Close();
+
                     ep.getInfoParc(Psw(Cku + dir + "1" + "1234/5"), Cku, dir, 1, "1234/5");
                     var info = Application.OpenForms.OfType<frmParcInfo>().Last();
                     Ui.Pump();

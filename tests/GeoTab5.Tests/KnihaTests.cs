@@ -112,8 +112,13 @@ namespace GeoTab5.Tests
                     var naz = Ui.Get<TextBox>(f, "tbNaz");
                     naz.Text = "Firma a.s.";
                     naz.DataBindings["Text"].WriteValue();   // as leaving the box does
+                    var mesto = Ui.Get<TextBox>(f, "tbMesto");
+                    mesto.Text = "Trnava";
+                    mesto.DataBindings["Text"].WriteValue();
                     Ui.Get<Button>(f, "btnAcceptChanges").PerformClick();
                     Assert.Equal("Firma a.s.", Lite("SELECT meno FROM Zakaznici WHERE Id = 100000004"));
+                    Assert.Equal("Trnava", Lite("SELECT mesto FROM Zakaznici WHERE Id = 100000004"));
+                    Assert.Equal(1, Convert.ToInt32(Lite("SELECT COUNT(*) FROM Zakaznici WHERE mesto = 'Trnava'")));
 
                     var find = Ui.Get<TextBox>(f, "tbFindName");
                     find.Text = "Skúšobná";
@@ -134,6 +139,8 @@ namespace GeoTab5.Tests
                     Ui.Get<Button>(f, "btnZluc").PerformClick();
                     Assert.Equal(100000001, Convert.ToInt32(Lite("SELECT zakaznik_Id FROM Zakazky")));
                     Assert.True(f.reReadZakazky);
+                    list.ClearSelected();
+                    list.SetSelected(3, true);   // a customer lower in the list than the shorter listing reaches
                     Ui.Get<Button>(f, "btnBezZak").PerformClick();
                     Assert.Contains(list.Items.Cast<DataRowView>(), r => (string)r["meno"] == "Novák Ján");
                     Assert.DoesNotContain(list.Items.Cast<DataRowView>(), r => (string)r["meno"] == "obec Skúšobná");

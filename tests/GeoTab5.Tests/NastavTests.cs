@@ -121,11 +121,22 @@ namespace GeoTab5.Tests
                 using (var closer = new ModalCloser())
                 {
                     var f = Open(closer);
+                    object kept = null;
                     closer.Answer = d =>
                     {
                         if (!(d is frmDodavatel)) return false;
-                        Ui.Get<Button>(d, "btnAdd").PerformClick();
                         var dt = Ui.Get<DataTable>(d, "dtZoz");
+                        // a firm added and written stays selected, so that it can be deleted
+                        foreach (int ico in new[] { 11111110, 11111111 })
+                        {
+                            Ui.Get<Button>(d, "btnAdd").PerformClick();
+                            dt.Rows.Find(0)["ico"] = ico;
+                            Ui.Get<Button>(d, "btnAcceptChanges").PerformClick();
+                        }
+                        kept = Ui.Get<ListBox>(d, "lbxVyber").SelectedValue;
+                        Ui.Get<Button>(d, "btnDel").PerformClick();
+                        Ui.Get<Button>(d, "btnAcceptChanges").PerformClick();
+                        Ui.Get<Button>(d, "btnAdd").PerformClick();
                         var row = dt.Rows.Find(0);
                         row["ico"] = 87654321; row["nazov"] = "Meračská kancelária"; row["ulica"] = "Hlavná"; row["cislo"] = "1"; row["mesto"] = "Trnava"; row["psc"] = "91701";
                         Ui.Get<Button>(d, "btnAcceptChanges").PerformClick();
@@ -133,6 +144,8 @@ namespace GeoTab5.Tests
                         return true;
                     };
                     Ui.Call(f, "btnFirm_Click", null, EventArgs.Empty);
+                    Assert.Equal(11111111, kept);
+                    Assert.Equal(0, Order.Scalar("SELECT COUNT(*) FROM Dodavatel WHERE ico = 11111111"));
                     Assert.Equal("Meračská kancelária", Order.Scalar("SELECT nazov FROM Dodavatel WHERE ico = 87654321"));
                     Assert.Equal(87654321, Order.Scalar("SELECT ico FROM VYHOTOVITEL"));
                     Assert.Equal("Trnava", Order.Scalar("SELECT mesto FROM ADRESA"));
