@@ -31,7 +31,7 @@ namespace Funkcie
         {
             get
             {
-                if (justify) return TextAlign.Justify;
+                if (justified.Contains(Odsek(SelectionStart))) return TextAlign.Justify;
                 switch (base.SelectionAlignment)
                 {
                     case HorizontalAlignment.Right: return TextAlign.Right;
@@ -41,16 +41,39 @@ namespace Funkcie
             }
             set
             {
-                justify = value == TextAlign.Justify;
+                for (int i = Odsek(SelectionStart); i <= Odsek(SelectionStart + SelectionLength); i++)
+                    if (value == TextAlign.Justify) justified.Add(i); else justified.Remove(i);
                 base.SelectionAlignment = value == TextAlign.Right ? HorizontalAlignment.Right
                     : value == TextAlign.Center ? HorizontalAlignment.Center : HorizontalAlignment.Left;
             }
         }
-        private bool justify;
+        private readonly HashSet<int> justified = new HashSet<int>();   // poradové čísla odsekov do bloku
+
+        private int Odsek(int znak) { return Text.Take(znak).Count(c => c == '\n'); }
 
         /// <summary>
-        /// Text vo formáte RTF. Znaky nad 255 (č, ď, ľ, ň, š, ť, ž ...) sa zapíšu ako \uN?, lebo
-        /// zapisovač RTF pod Mono ich zapisuje nejednoznačne.
+        /// Doplní do RTF zarovnanie každého odseku (\ql, \qc, \qr, \qj): zapisovač RTF pod Mono ho
+        /// vynecháva. Odseky sa v ňom začínajú za \pard a za každým \par.
+        /// </summary>
+        private string Zarovnaj(string rtf)
+        {
+            int selStart = SelectionStart, selLength = SelectionLength, odsek = 0, zaciatok = 0;
+            string[] odseky = Text.Split('\n'), kody = new string[odseky.Length];
+            for (int i = 0; i < odseky.Length; zaciatok += odseky[i++].Length + 1)
+            {
+                Select(zaciatok, 0);
+                kody[i] = justified.Contains(i) ? "\\qj" : base.SelectionAlignment == HorizontalAlignment.Right ? "\\qr"
+                    : base.SelectionAlignment == HorizontalAlignment.Center ? "\\qc" : "\\ql";
+            }
+            Select(selStart, selLength);
+            return System.Text.RegularExpressions.Regex.Replace(rtf, @"(?<!\\)\\par(d?)(?![a-z])", m =>
+                m.Groups[1].Value == "d" ? m.Value + kody[Math.Min(odsek, kody.Length - 1)]
+                : ++odsek < kody.Length ? m.Value + "\\pard" + kody[odsek] : m.Value);
+        }
+
+        /// <summary>
+        /// Text vo formáte RTF so zarovnaním odsekov. Znaky nad 255 (č, ď, ľ, ň, š, ť, ž ...) sa
+        /// zapíšu ako \uN?, lebo zapisovač RTF pod Mono ich zapisuje nejednoznačne.
         /// </summary>
         public new string Rtf
         {
@@ -60,7 +83,7 @@ namespace Funkcie
                 List<int> wide = new List<int>();
                 for (int i = 0; i < text.Length; i++) if (text[i] > 255) wide.Add(i);
                 char mark = new[] { '\u00A4', '\u00B6', '\u00AC', '\u00A6' }.FirstOrDefault(c => text.IndexOf(c) < 0);
-                if (wide.Count == 0 || mark == '\0') return base.Rtf;
+                if (wide.Count == 0 || mark == '\0') return Zarovnaj(base.Rtf);
                 int selStart = SelectionStart, selLength = SelectionLength;
                 foreach (int i in wide) { Select(i, 1); SelectedText = mark.ToString(); }
                 string rtf = base.Rtf;
@@ -74,7 +97,7 @@ namespace Funkcie
                     sb.Append(rtf, from, at - from).Append("\\u").Append((int)text[wide[n++]]).Append('?');
                     from = at + tag.Length;
                 }
-                return sb.Append(rtf, from, rtf.Length - from).ToString();
+                return Zarovnaj(sb.Append(rtf, from, rtf.Length - from).ToString());
             }
             set { base.Rtf = value; }
         }

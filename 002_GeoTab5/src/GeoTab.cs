@@ -577,7 +577,7 @@ namespace GeoTab5
 		{
 			try
 			{
-				System.Diagnostics.Process.Start("Manual\\Prirucka.pdf");
+				System.Diagnostics.Process.Start(Program.dokument("Manual\\Prirucka.pdf"));
 			}catch(Exception ex){
 				MessageBox.Show("Neviem otvoriť PDF súbor s príručkou. "+ ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
@@ -587,7 +587,7 @@ namespace GeoTab5
 		{
 			try
 			{
-				System.Diagnostics.Process.Start("Manual\\G7-Tutorial.pdf");
+				System.Diagnostics.Process.Start(Program.dokument("Manual\\G7-Tutorial.pdf"));
 			}catch(Exception ex){
 				MessageBox.Show("Neviem otvoriť PDF súbor so sprievodcom. "+ ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}

@@ -1312,13 +1312,14 @@ namespace GeoTab5
                         try
                         {
                             // E-register parcels are matched by rebuilding the 12-character cpan
-                            // key from the cadastre data: cpa*1000 + cpu*10 + 2, zero-padded on
-                            // the left. For example, cpa 345 and cpu 1 give 345000 + 10 + 2 =
-                            // 345012, which becomes "000000345012". The trailing 2 is the origin
-                            // code for E-register parcels, so this matching is only valid for
-                            // drn=2 rows.
+                            // key from the cadastre data: cpa*10000 + cpu*10 + 2, zero-padded on
+                            // the left (cpa fills the stem and sub-number places, the sub-part
+                            // place stays 0, cpu is the prefix). For example, cpa 345 and cpu 1
+                            // give 3450000 + 10 + 2 = 3450012, which becomes "000003450012". The
+                            // trailing 2 is the origin code for E-register parcels, so this
+                            // matching is only valid for drn=2 rows.
                             var rozdielyE = from egp in dtParGpE.AsEnumerable()
-                                            join ekn in dtCknE.AsEnumerable() on egp.Field<string>("cpan") equals (ekn.Field<long>("cpa") * 1000 + ekn.Field<byte>("cpu") * 10 + 2).ToString().PadLeft(12, '0') into dtDm
+                                            join ekn in dtCknE.AsEnumerable() on egp.Field<string>("cpan") equals (ekn.Field<long>("cpa") * 10000 + ekn.Field<byte>("cpu") * 10 + 2).ToString().PadLeft(12, '0') into dtDm
                                             from ekn1 in dtDm.DefaultIfEmpty(drowE)
                                             select new
                                             {
@@ -1464,17 +1465,17 @@ namespace GeoTab5
                     if (dtstavGp.Rows.Count > 0)
                     {
                         // This adds a third column, index 2, which holds the cpan with its last
-                        // three characters removed. Those characters carry the sub-number and
+                        // four characters removed. Those characters carry the sub-part, prefix and
                         // origin digits, so what remains is the base parcel number matched against
                         // the cadastre building list.
                         dtstavGp.Columns.Add("cpa", typeof(long));
                         foreach (DataRow drSta in dtstavGp.Rows)
                         {
                             string cpanS = drSta[1].ToString();
-                            // Any cpan shorter than 3 characters makes Substring throw.
+                            // Any cpan shorter than 4 characters makes Substring throw.
                             // Non-numeric text makes long.Parse throw, and nothing catches either
                             // exception here.
-                            cpanS = cpanS.Substring(0, cpanS.Length - 3);
+                            cpanS = cpanS.Substring(0, cpanS.Length - 4);
                             long cpanL = long.Parse(cpanS);
                             drSta[2] = cpanL;
                         }

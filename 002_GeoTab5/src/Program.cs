@@ -1,5 +1,6 @@
 using System;
 using System.Configuration;
+using System.Diagnostics;
 using System.IO;
 using System.Windows.Forms;
 
@@ -36,6 +37,16 @@ namespace GeoTab5
                 if (!File.Exists(Path.Combine(dir, db)) && File.Exists(src)) File.Copy(src, Path.Combine(dir, db));
             }
             return dir;
+        }
+
+        /// <summary>
+        /// Spustenie dokumentu (PDF príručky): pod Mono ho Process.Start neodovzdá systému, preto ho
+        /// otvorí otvárač pracovnej plochy xdg-open.
+        /// </summary>
+        internal static ProcessStartInfo dokument(string subor)
+        {
+            if (Type.GetType("Mono.Runtime") == null) return new ProcessStartInfo(subor);
+            return new ProcessStartInfo("xdg-open", "\"" + Path.GetFullPath(subor.Replace('\\', Path.DirectorySeparatorChar)) + "\"") { UseShellExecute = false };
         }
 
         /// <summary>

@@ -1,8 +1,9 @@
 -- The ISKN database (CodebookKN.sdf, through the SQL Server Compact replacement an SQLite file):
 -- one cadastral area's data imported by clsIsknFnc, and the area codebook reku for getKuName.
-CREATE TABLE Parcely (cpa bigint, cpatxt nvarchar(20) COLLATE NOCASE, vym int, drp tinyint, pkk smallint, clv int, ump tinyint, clm int, pvz int, don smallint, drv tinyint, spn tinyint, lvPerc numeric(9,4));
+-- Parcel areas, sheet and right numbers are numeric, as the check of the statement reads them.
+CREATE TABLE Parcely (cpa bigint, cpatxt nvarchar(20) COLLATE NOCASE, vym numeric(9,0), drp tinyint, pkk smallint, clv numeric(9,0), ump tinyint, clm int, pvz int, don smallint, drv numeric(3,0), spn tinyint, lvPerc numeric(9,4));
 CREATE INDEX Parcely__cpa ON Parcely (cpa);
-CREATE TABLE ParcelyE (cpa bigint, cpu tinyint, cpatxt nvarchar(20) COLLATE NOCASE, vym int, drp tinyint, clv int, ump tinyint, clm int, pvz int, don smallint, drv tinyint, spn tinyint, ndp nvarchar(60) COLLATE NOCASE, prp nvarchar(60) COLLATE NOCASE, lvPerc numeric(9,4));
+CREATE TABLE ParcelyE (cpa bigint, cpu tinyint, cpatxt nvarchar(20) COLLATE NOCASE, vym numeric(9,0), drp tinyint, clv int, ump tinyint, clm int, pvz int, don smallint, drv tinyint, spn tinyint, ndp nvarchar(60) COLLATE NOCASE, prp nvarchar(60) COLLATE NOCASE, lvPerc numeric(9,4));
 CREATE INDEX ParcelyE__cpa ON ParcelyE (cpa, cpu);
 CREATE TABLE Stavby (cpa bigint, clv int, pec int, drs smallint, pkk nvarchar(40) COLLATE NOCASE, ums tinyint, don smallint);
 CREATE TABLE Vlastnici (clv int, pcs smallint, cit bigint, men bigint, vla nvarchar(150) COLLATE NOCASE, ico bigint, rci bigint, sta smallint, stb smallint, kpv tinyint, tuc tinyint, pvz int);

@@ -140,8 +140,16 @@ namespace GeoTab5.Tests
                 margin.Text = "10";
                 Assert.Equal(10, Ui.Get<int>(f, "okraje"));
 
+                // paragraphs 2 to 4 centred, right and justified: the saved file keeps each alignment
+                int line = 1;
+                foreach (var a in new[] { "Center", "Right", "Justify" })
+                {
+                    rtb.Select(rtb.Text.IndexOf("číslo " + ++line + "\n"), 0);
+                    Ui.Get<ToolStripButton>(f, "tsBtnAlign" + a).PerformClick();
+                }
                 string path = Path.Combine(Path.GetTempPath(), "gt5_" + Guid.NewGuid().ToString("N") + ".rtf");
                 rtb.SaveFile(path);
+                Assert.Matches(@"\\pard\\ql[^\n]*1\n\\par\\pard\\qc\n[^\n]*2\n\\par\\pard\\qr\n[^\n]*3\n\\par\\pard\\qj\n[^\n]*4\n\\par\\pard\\ql\n", File.ReadAllText(path));
                 var back = new RichTextBox();
                 back.LoadFile(path);
                 Assert.StartsWith("Riadok protokolu číslo 1", back.Text);

@@ -81,6 +81,19 @@ namespace GeoTab5.Tests
                     Assert.Contains("verzia 5.0.0.0", info);
                     Assert.Contains("nie je licencovaný", info);
                     Assert.True(File.Exists(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Manual", "Prirucka.pdf")));
+
+                    // Pomoc → Príručka hands the manual to the desktop's opener
+                    string bin = Path.Combine(dir, "bin"), log = Path.Combine(dir, "opened.txt");
+                    Directory.CreateDirectory(bin);
+                    File.WriteAllText(Path.Combine(bin, "xdg-open"), "#!/bin/sh\necho \"$1\" > " + log + "\n");
+                    System.Diagnostics.Process.Start("chmod", "+x " + Path.Combine(bin, "xdg-open")).WaitForExit();
+                    string path = Environment.GetEnvironmentVariable("PATH");
+                    Environment.SetEnvironmentVariable("PATH", bin + ":" + path);
+                    Ui.Call(main, "tsManual_Click", null, EventArgs.Empty);
+                    for (int i = 0; i < 50 && !File.Exists(log); i++) System.Threading.Thread.Sleep(100);
+                    Environment.SetEnvironmentVariable("PATH", path);
+                    Assert.Equal(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Manual", "Prirucka.pdf"), File.ReadAllText(log).Trim());
+                    Assert.DoesNotContain(closer.Seen, s => s.Contains("Neviem otvoriť"));
                     main.Close();
                 }
             }

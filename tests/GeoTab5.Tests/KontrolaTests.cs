@@ -117,6 +117,35 @@ namespace GeoTab5.Tests
         }
 
         [Fact]
+        public void IsknSectionReportsTheDifferences()
+        {
+            lock (Gt.Gate)
+            {
+                string data = Gt.NewData();
+                string vgi = CleanOrder();
+                BradarixTests.ImportedArea(data);
+                GeoTab.iskn = true;
+                // 1235 differs in area, land type and sheet (sheet 2 is incomplete), 999 is not in the cadastre
+                Order.Exec("INSERT INTO PARCELA_DS (DS_Id, cpa, drn, vym, drp, clv, cpan) VALUES (0, '1235', 1, 90, 7, '3', '012350000001')",
+                           "INSERT INTO PARCELA_DS (DS_Id, cpa, drn, vym, drp, clv, cpan) VALUES (0, '999', 1, 10, 7, '1', '009990000001')",
+                           "INSERT INTO PARCELA_DS (DS_Id, cpa, drn, vym, drp, clv, cpan) VALUES (0, '300', 2, 500, 2, '2', '003000000002')");
+                using (var closer = new ModalCloser())
+                {
+                    var f = Run(closer, vgi);
+                    string prot = Ui.Get<RichTextBox>(f, "rtbErrors").Text;
+                    GeoTab.iskn = false;
+                    Assert.Contains("Parcela C-Kn 1235 doterajšieho stavu: Výmera vo výkaze výmer (90) sa nerovná výmere v ISKN (80). Druh pozemku vo výkaze výmer (7) sa nerovná druhu pozemku v ISKN (2). Číslo LV vo výkaze výmer (3) sa nerovná číslu LV v ISKN (2). LV č. (2) nie je úplné", prot);
+                    Assert.Contains("Parcela C-Kn 999 doterajšieho stavu: V ISKN nenájdená.", prot);
+                    Assert.DoesNotContain("Parcela C-Kn 1234/5", prot);
+                    Assert.Contains("Parcela E-Kn 300 doterajšieho stavu: LV č. (2) nie je úplné", prot);   // found by its key, agrees but for the sheet
+                    Assert.Contains("Parcely Nového stavu Výkazu výmer 1234/6 ", prot);
+                    Assert.DoesNotContain("Stavba na parcele", prot);
+                    f.Close();
+                }
+            }
+        }
+
+        [Fact]
         public void ProtocolIsMailedOverSmtpAndThroughTheMailClient()
         {
             lock (Gt.Gate)
