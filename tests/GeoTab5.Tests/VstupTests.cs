@@ -9,6 +9,16 @@ namespace GeoTab5.Tests
 {
     public class VstupTests
     {
+        /// <summary>Vstupné údaje C-KN opened on the current order.</summary>
+        static frmVstupKnN Kn(ModalCloser closer)
+        {
+            var f = new frmVstupKnN();
+            closer.Keep(f);
+            f.Show();
+            Ui.Pump();
+            return f;
+        }
+
         [Fact]
         public void UoInputAddsEditsAndDeletesParcels()
         {
@@ -114,10 +124,7 @@ namespace GeoTab5.Tests
                 Order.Make();
                 using (var closer = new ModalCloser())
                 {
-                    var f = new frmVstupKnN();
-                    closer.Keep(f);
-                    f.Show();
-                    Ui.Pump();
+                    var f = Kn(closer);
                     Assert.True(f.bsParNs.Count == 2, f.bsParNs.Count + " " + string.Join(";", closer.Seen));
 
                     f.btnNova.PerformClick();
@@ -184,7 +191,8 @@ namespace GeoTab5.Tests
                 }
             }
         }
-            [Fact]
+
+        [Fact]
         public void BuildingIsAbolishedAndDeleted()
         {
             lock (Gt.Gate)
@@ -193,10 +201,7 @@ namespace GeoTab5.Tests
                 Order.Make();
                 using (var closer = new ModalCloser())
                 {
-                    var f = new frmVstupKnN();
-                    closer.Keep(f);
-                    f.Show();
-                    Ui.Pump();
+                    var f = Kn(closer);
                     // the former-state mode, as for the building of 1234/5
                     var st = new frmStavby(1, (System.Collections.IList)Ui.Call(f, "ParcelyDs"), (System.Collections.IList)Ui.Call(f, "ParcelyNs"));
                     closer.Keep(st);
