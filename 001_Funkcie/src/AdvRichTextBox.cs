@@ -41,7 +41,7 @@ namespace Funkcie
             }
             set
             {
-                for (int i = Odsek(SelectionStart); i <= Odsek(SelectionStart + SelectionLength); i++)
+                for (int i = Odsek(SelectionStart), po = Odsek(SelectionStart + SelectionLength); i <= po; i++)
                     if (value == TextAlign.Justify) justified.Add(i); else justified.Remove(i);
                 base.SelectionAlignment = value == TextAlign.Right ? HorizontalAlignment.Right
                     : value == TextAlign.Center ? HorizontalAlignment.Center : HorizontalAlignment.Left;
