@@ -43,8 +43,9 @@ namespace GeoTab5
             // Vložený riadok preberie identitu, ktorú mu dala databáza, aby ho ďalšia zmena našla.
             a.RowUpdated += (s, e) =>
             {
+                if (e.StatementType != StatementType.Insert || e.Status != UpdateStatus.Continue) return;
                 DataColumn id = e.Row.Table.Columns.Cast<DataColumn>().FirstOrDefault(c => c.AutoIncrement);
-                if (e.StatementType != StatementType.Insert || e.Status != UpdateStatus.Continue || id == null) return;
+                if (id == null) return;
                 bool ro = id.ReadOnly;
                 id.ReadOnly = false;
                 e.Row[id] = Convert.ChangeType(new SqlCeCommand("SELECT @@IDENTITY", (SqlCeConnection)e.Command.Connection).ExecuteScalar(), id.DataType);
