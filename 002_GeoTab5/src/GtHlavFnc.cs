@@ -3463,7 +3463,7 @@ namespace GeoTab5
                         }
                         else
                         {
-                            err = err + String.Format("Chybný kód pôvodu ({1}) parcely doterajšieho stavu {0}.\n", dsCpa, dsDrn);
+                            err = err + String.Format("Chybný kód pôvodu ({1}) parcely doterajšieho stavu {0}.\n", dsCpa, drn);
                         }
                     }
                     catch
@@ -3849,7 +3849,7 @@ namespace GeoTab5
 
             while (rss.Read())
             {
-                nsdscpanNew = rss.GetString(0);
+                nsdscpanNew = rss.IsDBNull(0) ? "" : rss.GetString(0);
                 object[] var = { rss.GetString(2) };
                 bool osrov = rsD.Seek(DbSeekOptions.FirstEqual, var);
 

@@ -159,14 +159,17 @@ namespace GeoTab5.Tests
                     Assert.Contains(closer.Seen, s => s.Contains("Najprv založte zákazku"));
 
                     Order.Make();
-                    Order.Exec("DELETE FROM DIEL", "DELETE FROM PARCELA_NS", "DELETE FROM PARCELA_DS");
+                    // a new-state parcel without a source, not in the file
+                    Order.Exec("DELETE FROM DIEL", "DELETE FROM PARCELA_NS", "DELETE FROM PARCELA_DS",
+                        "INSERT INTO PARCELA_NS (NS_Id, cpa, drn, vym, drp, pkk, cpan, riesena) VALUES (0, '1300', 1, 40, 7, 0, '013000000001', 0)");
                     GeoTab.wasEdit = false;
                     string gpz = Copy("prieniky.gpz");
                     closer.Answer = f => Ui.AnswerFile(f, gpz);
                     Ui.Call(main, "tsMnImportGeoplot_Click", null, EventArgs.Empty);
                     string prot = closer.Seen.Last(s => s.StartsWith("NAČÍTANIE ÚDAJOV Z GRAFIKY"));
                     Assert.Contains("Riadok 4 vynechaný", prot);
-                    Assert.Contains("Chybný kód pôvodu", prot);
+                    Assert.Contains("Chybný kód pôvodu (7)", prot);
+                    Assert.Equal(40, Order.Scalar("SELECT vym FROM PARCELA_NS WHERE cpa = '1300'"));
                     Assert.Equal(2, Order.Scalar("SELECT COUNT(*) FROM DIEL WHERE ds_cpan = '012340050001'"));
                     Assert.Equal(70, Order.Scalar("SELECT vym FROM PARCELA_NS WHERE cpa = '1234/5'"));
                     Assert.True(GeoTab.wasEdit);
