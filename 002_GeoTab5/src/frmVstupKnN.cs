@@ -155,9 +155,9 @@ namespace GeoTab5
                 MessageBox.Show(err, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
+            string dsCpan = "", nsCpan = "";
             try
             {
-                string dsCpan = "";
                 if (tbParcDs.Text.Trim() != "")
                 {
                     DataRow ds = novy || bsParDs.Current == null ? dsVstupy1.PARCELA_DS.NewPARCELA_DSRow() : ((DataRowView)bsParDs.Current).Row;
@@ -171,7 +171,7 @@ namespace GeoTab5
                 if (tbParcNs.Text.Trim() != "")
                 {
                     DataRow ns = novy || bsParNs.Current == null ? dsVstupy1.PARCELA_NS.NewPARCELA_NSRow() : ((DataRowView)bsParNs.Current).Row;
-                    ns["NS_Id"] = 0; ns["drn"] = (byte)1; ns["cpa"] = tbParcNs.Text.Trim(); ns["cpan"] = gtfn.NormParcStr(tbParcNs.Text.Trim(), "1");
+                    ns["NS_Id"] = 0; ns["drn"] = (byte)1; ns["cpa"] = tbParcNs.Text.Trim(); ns["cpan"] = nsCpan = gtfn.NormParcStr(tbParcNs.Text.Trim(), "1");
                     if (dsCpan != "") ns["ds_cpan"] = dsCpan;
                     ns["vym"] = Cislo(tbVymNs.Text); ns["drp"] = tbDrpNs.Text.Trim() == "" ? DBNull.Value : (object)byte.Parse(tbDrpNs.Text);
                     ns["pkk"] = Cislo(tbPkk.Text); ns["poznamka"] = tbPoznNov.Text.Trim();
@@ -189,6 +189,9 @@ namespace GeoTab5
             finally { novy = false; }
             dsVstupy1.AcceptChanges();
             taParNs.Fill(dsVstupy1.PARCELA_NS);
+            // The rows just saved stay current, so that the next save, Diely and Stavby act on them.
+            if (dsCpan != "") bsParDs.Position = bsParDs.Find("cpan", dsCpan);
+            if (nsCpan != "") bsParNs.Position = bsParNs.Find("cpan", nsCpan);
             GeoTab.wasEdit = true;
             sucty();
             return true;

@@ -41,6 +41,8 @@ namespace GeoTab5
         public frmVstupUoN()
         {
             InitializeComponent();
+            // Mono keeps the text of boxes bound to a list that becomes empty; .NET empties them.
+            bsPdsExtras.ListChanged += (s, e) => { if (bsPdsExtras.Count == 0) { tbPozNadPa.Text = ""; tbInaParc.Text = ""; } };
         }
 
         private void frmVstupUo_Load(object sender, EventArgs e)
@@ -792,6 +794,8 @@ namespace GeoTab5
             fmPozn.ShowDialog();
             if (activePanel == 1) tbPoznDot.Text = fmPozn.pozProperty;
             else tbPoznNov.Text = fmPozn.pozProperty;
+            // Mono's EndEdit does not write text set from code into the row.
+            (activePanel == 1 ? tbPoznDot : tbPoznNov).DataBindings["Text"].WriteValue();
         }
 
         private void btnZmeny_Click(object sender, EventArgs e)

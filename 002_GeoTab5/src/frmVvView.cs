@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Data.SqlServerCe;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace GeoTab5
@@ -32,9 +33,11 @@ namespace GeoTab5
             using (SqlCeConnection conn = new SqlCeConnection(Properties.Settings.Default.GPdataConStr))
             {
                 conn.Open();
-                SqlCeCommand cmd = new SqlCeCommand("SELECT skupina, clv, pkv, cpaPk, cpaE, cpaC, ds_vym, ds_drp, zm_cdi, zm_dscpa, zm_nscpa, zm_vym, ns_cpa, ns_vym, ns_drp, ns_pkk, ns_stav, ns_nadob, rozdiel, ds_pozn, ns_pozn FROM VVtab1 ORDER BY skupina, ds_cpan, zm_cdi, ns_cpan", conn);
+                SqlCeCommand cmd = new SqlCeCommand("SELECT skupina, clv, pkv, cpaPk, cpaE, cpaC, ds_vym, ds_drp, zm_cdi, zm_dscpa, zm_nscpa, zm_vym, ns_cpa, ns_vym, ns_drp, ns_pkk, ns_stav, ns_nadob, rozdiel, ds_pozn, ns_pozn FROM VVtab1", conn);
                 dtVv.Load(cmd.ExecuteReader());
             }
+            // The groups in turn, each in the order in which the statement wrote its rows (a stable sort).
+            if (dtVv.Rows.Count > 0) dtVv = dtVv.AsEnumerable().OrderBy(r => r["skupina"] as int? ?? 0).CopyToDataTable();
             dgvVv.DataSource = dtVv;
         }
     }

@@ -380,6 +380,7 @@ namespace GeoTab5
             this.cmbParc.DataSource = this.cmbSrc;
             this.cmbParc.DisplayMember = "cpa";
             this.cmbParc.ValueMember = "cpan";
+            this.pocty();
             // An empty list opens in add mode, so the first "Zapíš riadok" creates a row instead
             // of editing one.
             if (this.dgvZmeny.RowCount == 0)

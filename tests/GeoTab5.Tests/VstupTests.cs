@@ -36,6 +36,13 @@ namespace GeoTab5.Tests
                     Ui.Pump();
                     Ui.Get<CheckBox>(f, "chbIskn").Checked = true;
                     Ui.Call(f, "setPanels", (byte)1);
+                    // a PK parcel with both extras; the E parcel after it gets none of them
+                    Ui.Get<Button>(f, "btnAdd").PerformClick();
+                    Ui.Get<ComboBox>(f, "cmbPovod").SelectedValue = (byte)5;
+                    foreach (var tv in new[] { "tbPkv=7", "tbParcDs=45/2", "tbVymDs=100", "tbDrpDs=2", "tbParcNs=45/2", "tbVymNs=100", "tbDrpNs=2", "tbInaParc=1240/2", "tbPozNadPa=pozn. nad 45/2" })
+                        Ui.Get<TextBox>(f, tv.Split('=')[0]).Text = tv.Split('=')[1];
+                    Ui.Get<Button>(f, "btnAcceptChanges").PerformClick();
+                    Assert.Equal("1240/2", Order.Scalar("SELECT poz_nad_lv FROM VVextras WHERE cpanEx = '000450020005'"));
                     Ui.Get<Button>(f, "btnAdd").PerformClick();
                     Ui.Get<ComboBox>(f, "cmbPovod").SelectedValue = (byte)2;
                     Ui.Get<TextBox>(f, "tbParcDs").Text = "300";
@@ -63,12 +70,18 @@ namespace GeoTab5.Tests
 
                     // the parcel added while the screen is open: a part of it, then an edit, then its delete
                     var bsParDs = Ui.Get<BindingSource>(f, "bsParDs");
-                    Assert.Equal(1, bsParDs.Count);   // only the E and PK parcels
-                    bsParDs.Position = bsParDs.Find("cpan", "003000000002");
-                    Ui.Pump();
+                    Assert.Equal(2, bsParDs.Count);   // only the E and PK parcels
+                    foreach (var cpan in new[] { "003000000002", "000450020005", "003000000002" })   // from 45/2 to 300
+                    {
+                        bsParDs.Position = bsParDs.Find("cpan", cpan);
+                        Ui.Pump();
+                    }
+                    Assert.Equal("", Ui.Get<TextBox>(f, "tbInaParc").Text);
+                    string sucet = null;
                     closer.Answer = d =>
                     {
                         if (!(d is frmZmeny)) return false;
+                        sucet = Ui.Get<TextBox>(d, "tbSumVym").Text + " " + Ui.Get<TextBox>(d, "tbZbyt").Text;
                         Ui.Get<Button>(d, "btnAdd").PerformClick();
                         Ui.Get<TextBox>(d, "tbDiel").Text = "7";
                         Ui.Get<TextBox>(d, "tbVym").Text = "200";
@@ -79,11 +92,17 @@ namespace GeoTab5.Tests
                     Ui.Call(f, "btnZmeny_Click", null, EventArgs.Empty);
                     Ui.Pump();
                     closer.Answer = d => false;
+                    Assert.Equal("0 500", sucet);   // this parcel's parts only
                     Assert.Equal("003000000002", Order.Scalar("SELECT ds_cpan FROM DIEL WHERE cdi = 7"));
                     Assert.Equal(300, Order.Scalar("SELECT vym FROM PARCELA_NS WHERE cpan = '003000000002'"));
                     Ui.Get<TextBox>(f, "tbVymDs").Text = "600";
+                    closer.Answer = d => { if (!(d is frmPoznamky)) return false; ((frmPoznamky)d).tbPozn.Text = "hranica sporná"; ((Button)d.Controls[1].Controls[1]).PerformClick(); return true; };
+                    Ui.Call(f, "btnPozn_Click", null, EventArgs.Empty);
+                    closer.Answer = d => false;
                     Ui.Get<Button>(f, "btnAcceptChanges").PerformClick();
                     Assert.Equal(600, Order.Scalar("SELECT vym FROM PARCELA_DS WHERE cpan = '003000000002'"));
+                    Assert.Equal("hranica sporná", Order.Scalar("SELECT poznamka FROM PARCELA_DS WHERE cpan = '003000000002'"));
+                    Assert.Equal(1, Order.Scalar("SELECT COUNT(*) FROM VVextras"));
                     Assert.Equal(400, Order.Scalar("SELECT vym FROM PARCELA_NS WHERE cpan = '003000000002'"));
                     Assert.Equal("orná pôda", Ui.Get<TextBox>(f, "tbDrp").Text);
                     Ui.Call(f, "setPanels", (byte)1);
@@ -138,6 +157,10 @@ namespace GeoTab5.Tests
                     Assert.True(f.Uloz());
                     Assert.Equal(300, Order.Scalar("SELECT vym FROM PARCELA_NS WHERE cpan = '012400000001'"));
                     Assert.Equal(0, Order.Scalar("SELECT riesena FROM PARCELA_NS WHERE cpan = '012400000001'"));
+                    f.tbVymDs.Text = "310"; f.tbVymNs.Text = "310";   // a second save acts on the same parcel
+                    Assert.True(f.Uloz());
+                    Assert.Equal(310, Order.Scalar("SELECT vym FROM PARCELA_NS WHERE cpan = '012400000001'"));
+                    Assert.Equal("012340050001", Order.Scalar("SELECT ds_cpan FROM PARCELA_NS WHERE cpa = '1234/5'"));
                     f.btnNova.PerformClick();
                     f.tbParcDs.Text = "1240"; f.tbVymDs.Text = "300";
                     Assert.False(f.Uloz());

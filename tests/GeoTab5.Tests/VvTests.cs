@@ -45,6 +45,12 @@ namespace GeoTab5.Tests
                     Assert.Equal(2, g2.Rows.Count);
                     Assert.Equal(0, g2.Rows[0]["rozdiel"]);
                     Assert.Equal(1, (int)Order.Scalar("SELECT COUNT(*) FROM VVtab1 WHERE skupina = 1 AND zm_cdi = 1"));
+                    var view = new frmVvKnTot();   // the view lists each parcel's main row before its continuation, as the statement writes them
+                    closer.Keep(view);
+                    view.Show();
+                    Ui.Pump();
+                    Assert.Equal("1 1, 1 2, 2 1, 2 2, 3 , 3 ", string.Join(", ", view.dtVv.Rows.Cast<DataRow>().Select(r => r["skupina"] + " " + r["zm_cdi"])));
+                    view.Close();
 
                     Order.Exec("DELETE FROM DIEL");
                     Assert.Equal("frmVvKn", Zostavenie(closer));
