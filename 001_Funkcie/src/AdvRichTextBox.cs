@@ -50,6 +50,31 @@ namespace Funkcie
         private readonly HashSet<int> justified = new HashSet<int>();   // poradové čísla odsekov do bloku
 
         private int Odsek(int znak) { return Text.Take(znak).Count(c => c == '\n'); }
+        private string predtym = "";   // text pred poslednou zmenou
+
+        /// <summary>
+        /// Odseky do bloku idú so svojím textom: po vložení alebo zmazaní odsekov nad nimi sa ich
+        /// poradové čísla posunú; rozdelený odsek ostáva do bloku v oboch častiach.
+        /// </summary>
+        protected override void OnTextChanged(EventArgs e)
+        {
+            string text = Text;
+            int posun = Upravy.Occurs('\n', text) - Upravy.Occurs('\n', predtym);
+            if (posun != 0 && justified.Count > 0)
+            {
+                // Zmena sa začína najneskôr pred kurzorom bez vložených znakov.
+                int od = 0, max = Math.Max(0, Math.Min(SelectionStart - Math.Max(0, text.Length - predtym.Length), Math.Min(text.Length, predtym.Length)));
+                while (od < max && text[od] == predtym[od]) od++;
+                int odsek = predtym.Take(od).Count(c => c == '\n');
+                List<int> nove = justified.Where(i => i <= odsek).ToList();
+                if (justified.Contains(odsek)) nove.AddRange(Enumerable.Range(odsek + 1, Math.Max(0, posun)));
+                nove.AddRange(justified.Where(i => i > odsek && i + posun > odsek).Select(i => i + posun));
+                justified.Clear();
+                justified.UnionWith(nove);
+            }
+            predtym = text;
+            base.OnTextChanged(e);
+        }
 
         /// <summary>
         /// Doplní do RTF zarovnanie každého odseku (\ql, \qc, \qr, \qj): zapisovač RTF pod Mono ho
@@ -99,7 +124,24 @@ namespace Funkcie
                 }
                 return Zarovnaj(sb.Append(rtf, from, rtf.Length - from).ToString());
             }
-            set { base.Rtf = value; }
+            set
+            {
+                base.Rtf = value;
+                predtym = Text;
+                // Čítač RTF pod Mono berie \qj ako na stred: odseky do bloku sa zistia z RTF.
+                justified.Clear();
+                List<int> qj = new List<int>();
+                int odsek = 0;
+                bool blok = false;
+                foreach (System.Text.RegularExpressions.Match m in System.Text.RegularExpressions.Regex.Matches(value ?? "", @"(?<!\\)\\(pard|par|ql|qc|qr|qj)(?![a-z])"))
+                    if (m.Groups[1].Value != "par") blok = m.Groups[1].Value == "qj";
+                    else if (blok) qj.Add(odsek++); else odsek++;
+                if (blok) qj.Add(odsek);
+                string[] odseky = Text.Split('\n');
+                for (int i = 0, zaciatok = 0; i < odseky.Length; zaciatok += odseky[i++].Length + 1)
+                    if (qj.Contains(i)) { Select(zaciatok, 0); SelectionAlignment = TextAlign.Justify; }
+                Select(0, 0);
+            }
         }
 
         /// <summary>Uloží text do súboru RTF.</summary>

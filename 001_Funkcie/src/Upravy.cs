@@ -14,27 +14,27 @@ namespace Funkcie
         /// <summary>Kódy druhov pozemkov katastra.</summary>
         public static readonly byte[] kodDrp = { 2, 3, 4, 5, 6, 7, 10, 11, 13, 14 };
 
-        /// <summary>Číselné parcelné číslo ISKN (cpa * 100 + cpu) na text "kmeň/poddelenie[.cpu]".</summary>
+        /// <summary>Číselné parcelné číslo ISKN (cpa * 100 + cpu) na text "[cpu-]kmeň[/poddelenie]", cpu ako predčíslie.</summary>
         public static string cpstr(ulong cpa)
         {
             ulong cpu = cpa % 100;
             ulong num = cpa / 100;
             ulong kmen = num / 1000;
             ulong podl = num % 1000;
-            return kmen.ToString() + (podl > 0 ? "/" + podl : "") + (cpu > 0 ? "." + cpu : "");
+            return (cpu > 0 ? cpu + "-" : "") + kmen.ToString() + (podl > 0 ? "/" + podl : "");
         }
 
-        /// <summary>Text "kmeň[/poddelenie][.cpu]" na číselný tvar ISKN (cpa * 100 + cpu); 0 pri chybnom texte.</summary>
+        /// <summary>Text "[predčíslie-]kmeň[/poddelenie]" na číselný tvar ISKN (cpa * 100 + predčíslie); 0 pri chybnom texte.</summary>
         public static ulong cpnum(string cpa)
         {
             if (string.IsNullOrEmpty(cpa)) return 0;
             string txt = cpa.Trim();
             ulong cpu = 0, kmen = 0, podl = 0;
-            int bod = txt.IndexOf('.');
-            if (bod >= 0)
+            int pomlcka = txt.IndexOf('-');
+            if (pomlcka >= 0)
             {
-                if (!ulong.TryParse(txt.Substring(bod + 1), out cpu)) return 0;
-                txt = txt.Substring(0, bod);
+                if (!ulong.TryParse(txt.Substring(0, pomlcka), out cpu)) return 0;
+                txt = txt.Substring(pomlcka + 1);
             }
             string[] casti = txt.Split('/');
             if (!ulong.TryParse(casti[0], out kmen)) return 0;

@@ -1400,8 +1400,8 @@ namespace GeoTab5
                         overMat = false;
                         err_all += "Žiadne parcely Nového stavu. " + CrLf;
                     }
-                    // dtCkn comes from the C-register query in part 1. It is reused here, so
-                    // new-state parcels are checked only against C-register cadastre parcels.
+                    // dtCkn comes from the C-register query in part 1. It is reused here for the
+                    // C new-state parcels; E parcels are checked in part 2.
                     if (overMat && dtCkn.Rows.Count <= 0)
                     {
                         overMat = false;
@@ -1419,7 +1419,7 @@ namespace GeoTab5
                         // New-state parcel numbers not present in the cadastre are collected into
                         // one comma-separated list. The list goes into lineBradaRix, which is
                         // appended after all other findings on return.
-                        var rozdielyN = from ngp in dtIden.AsEnumerable()
+                        var rozdielyN = from ngp in dtIden.AsEnumerable().Where(r => r.Field<string>("cpan").EndsWith("1"))   // C parcels: cpan ends with origin 1
                                         join ckn in dtCkn.AsEnumerable() on ngp.Field<string>("cpa") equals ckn.Field<string>("cpatxt") into dtDm
                                         from ckn1 in dtDm.DefaultIfEmpty(drowN)
                                         select new

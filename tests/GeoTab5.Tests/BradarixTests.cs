@@ -38,11 +38,13 @@ namespace GeoTab5.Tests
             "1|1|1|2|Novák Ján|0|0|0|0|1|1|0",
             "1|2|1|2|Nováková Mária|0|0|0|0|1|1|0",
             "2|1|1|3|Obec Skúšobná|0|0|0|0|1|1|0",
-            "..KONTROLA 3",
+            "7|1|1|1|Horák Peter|0|0|0|0|1|1|0",
+            "..KONTROLA 4",
             "..SKUPINA KN-EP",
             "..POLOZKY KN-CPA|KN-CPU|KN-VYM|KN-DRP|KN-CLV|KN-UMP|KN-CLM|KN-PVZ|KN-SPN|KN-NDP|KN-PRP",
             "300000|0|500|2|2|1|0|0|0||",
-            "..KONTROLA 1" };
+            "903002|1|2200|2|7|1|0|0|0||",
+            "..KONTROLA 2" };
 
         /// <summary>A fresh data folder with the shipped ISKN database and an area's FPU export, imported through conectToData.</summary>
         internal static string ImportedArea(string dataDir = null)
@@ -94,10 +96,11 @@ namespace GeoTab5.Tests
                 int psw(string t) => int.Parse(clsPodpora.chkPsw(t));
                 Assert.Equal("1234/5;120;13;18;1;0;0;100;0;0", ep.getOneParcCsv(psw(Cku + dir + "11234/5"), Cku, dir, 1, "1234/5"));
                 Assert.Equal("300;500;2;;2;1;0;33.3333;;", ep.getOneParcCsv(psw(Cku + dir + "2300"), Cku, dir, 2, "300"));
+                Assert.Equal("1-903/2;2200;2;;7;1;0;100;;", ep.getOneParcCsv(psw(Cku + dir + "21-903/2"), Cku, dir, 2, "1-903/2"));   // prefix 1 is the ISKN cpu
                 Assert.Equal(new[] { "1234/5;1;105;rodinný dom;10" }, ep.getOneStavCsv(psw(Cku + dir + "11234/5"), Cku, dir, "1234/5"));
 
                 DataTable vl = ep.getTable(psw(Cku + "x"), Cku, "Vlastnici", "vla, kpv", "x");
-                Assert.Equal(new[] { "Novák Ján", "Nováková Mária", "Obec Skúšobná" }, vl.Rows.Cast<DataRow>().Select(r => (string)r["vla"]).OrderBy(s => s));
+                Assert.Equal(new[] { "Horák Peter", "Novák Ján", "Nováková Mária", "Obec Skúšobná" }, vl.Rows.Cast<DataRow>().Select(r => (string)r["vla"]).OrderBy(s => s));
             }
         }
             static int Psw(string t) { return int.Parse(clsPodpora.chkPsw(t)); }
@@ -129,11 +132,11 @@ namespace GeoTab5.Tests
                     find.Close();
 
                     // an E parcel is found by its text number on the ParcelyE tab
-                    Assert.Equal("", ep.startViewerFind(Psw(Cku + dir + "2" + "300"), Cku, dir, 2, "300"));
+                    Assert.Equal("", ep.startViewerFind(Psw(Cku + dir + "2" + "1-903/2"), Cku, dir, 2, "1-903/2"));
                     find = Application.OpenForms.OfType<frmViewerEnter>().Last();
                     Ui.Pump();
                     dgv = (DataGridView)Ui.Get<TabControl>(find, "tabs").SelectedTab.Controls[0];
-                    Assert.Equal("300", dgv.CurrentRow.Cells["cpatxt"].Value);
+                    Assert.Equal("1-903/2", dgv.CurrentRow.Cells["cpatxt"].Value);
                     find.Close();
 
                     ep.getInfoParc(Psw(Cku + dir + "1" + "1234/5"), Cku, dir, 1, "1234/5");
@@ -146,13 +149,14 @@ namespace GeoTab5.Tests
                     {
                         var pick = f as frmParcelyC;
                         if (pick == null) return false;
-                        Ui.Get<TextBox>(pick, "tbFilter").Text = "1234";
+                        Ui.Get<TextBox>(pick, "tbFilter").Text = pick is frmParcelyE ? "1-90" : "1234";
                         Ui.Pump();
                         Ui.Get<DataGridView>(pick, "dgv").Rows[0].Selected = true;
                         Ui.Get<Button>(pick, "btnOk").PerformClick();
                         return true;
                     };
                     Assert.Equal(new[] { "1234/5" }, ep.startViewerBulk(Psw(Cku + dir + "1" + "1"), Cku, dir, 1, 1));
+                    Assert.Equal(new[] { "1-903/2" }, ep.startViewerBulk(Psw(Cku + dir + "2" + "1"), Cku, dir, 2, 1));
                     Assert.DoesNotContain(closer.Seen, t => t.Contains("Neoprávnené"));
                 }
             }

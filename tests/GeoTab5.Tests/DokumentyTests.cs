@@ -111,7 +111,10 @@ namespace GeoTab5.Tests
                     var tpl = new rtbTS_template();
                     tpl.MakeTechSpr();
                     var edit = Open(closer, new Funkcie.frmTxtEdit(tpl.rtfText));
-                    string text = Ui.Get<Funkcie.AdvRichTextBox>(edit, "rtbAdvTextedit").Text;
+                    var rtb = Ui.Get<Funkcie.AdvRichTextBox>(edit, "rtbAdvTextedit");
+                    string text = rtb.Text;
+                    rtb.Select(text.IndexOf("1. Všeobecné údaje"), 0);
+                    Assert.Equal(Funkcie.TextAlign.Justify, rtb.SelectionAlignment);   // the template's headings stay justified
                     edit.Close();
                     Assert.Contains("JTSK03 -> JTSK", text);
                     Assert.Contains("1. Všeobecné údaje", text);

@@ -44,7 +44,8 @@ namespace GeoTab5.Tests
         public void UpravyParcelNumbers()
         {
             Assert.Equal("1234/5", Upravy.cpstr(1234005 * 100UL));
-            Assert.Equal(1234005 * 100UL + 2, Upravy.cpnum("1234/5.2"));
+            Assert.Equal(1234005 * 100UL + 2, Upravy.cpnum("2-1234/5"));
+            Assert.Equal("1-903/2", Upravy.cpstr(903002 * 100UL + 1));
             var u = new Upravy();
             Assert.Equal("012340050001", u.NormParcStr("1234/5", "1"));
             Assert.Equal("", u.areBannedChar("12-1234/5", false));
@@ -153,6 +154,13 @@ namespace GeoTab5.Tests
                 var back = new RichTextBox();
                 back.LoadFile(path);
                 Assert.StartsWith("Riadok protokolu číslo 1", back.Text);
+
+                // read back, a new first paragraph typed above: each alignment stays with its paragraph
+                rtb.Rtf = File.ReadAllText(path);
+                rtb.Select(0, 0);
+                rtb.SelectedText = "Nový odsek\n";
+                rtb.SaveFile(path);
+                Assert.Matches(@"\\pard\\qc\n[^\n]*2\n\\par\\pard\\qr\n[^\n]*3\n\\par\\pard\\qj\n[^\n]*4\n\\par\\pard\\ql\n", File.ReadAllText(path));
 
                 // No printer here: the document's own page handler draws the pages on an A4 bitmap.
                 int pages = 0;

@@ -128,7 +128,9 @@ namespace GeoTab5.Tests
                 // 1235 differs in area, land type and sheet (sheet 2 is incomplete), 999 is not in the cadastre
                 Order.Exec("INSERT INTO PARCELA_DS (DS_Id, cpa, drn, vym, drp, clv, cpan) VALUES (0, '1235', 1, 90, 7, '3', '012350000001')",
                            "INSERT INTO PARCELA_DS (DS_Id, cpa, drn, vym, drp, clv, cpan) VALUES (0, '999', 1, 10, 7, '1', '009990000001')",
-                           "INSERT INTO PARCELA_DS (DS_Id, cpa, drn, vym, drp, clv, cpan) VALUES (0, '300', 2, 500, 2, '2', '003000000002')");
+                           "INSERT INTO PARCELA_DS (DS_Id, cpa, drn, vym, drp, clv, cpan) VALUES (0, '300', 2, 500, 2, '2', '003000000002')",
+                           "INSERT INTO PARCELA_DS (DS_Id, cpa, drn, vym, drp, clv, cpan) VALUES (0, '1-903/2', 2, 2200, 2, '7', '009030020012')",
+                           "INSERT INTO PARCELA_NS (NS_Id, cpa, drn, vym, drp, pkk, cpan, ds_cpan, riesena) VALUES (0, '1-903/2', 2, 2200, 2, 0, '009030020012', '009030020012', 0)");
                 using (var closer = new ModalCloser())
                 {
                     var f = Run(closer, vgi);
@@ -138,7 +140,8 @@ namespace GeoTab5.Tests
                     Assert.Contains("Parcela C-Kn 999 doterajšieho stavu: V ISKN nenájdená.", prot);
                     Assert.DoesNotContain("Parcela C-Kn 1234/5", prot);
                     Assert.Contains("Parcela E-Kn 300 doterajšieho stavu: LV č. (2) nie je úplné", prot);   // found by its key, agrees but for the sheet
-                    Assert.Contains("Parcely Nového stavu Výkazu výmer 1234/6 ", prot);
+                    Assert.Contains("Parcely Nového stavu Výkazu výmer 1234/6  nie", prot);   // the E parcel 1-903/2 is in ISKN
+                    Assert.DoesNotContain("Parcela E-Kn 1-903/2", prot);
                     Assert.DoesNotContain("Stavba na parcele", prot);
                     f.Close();
                 }
