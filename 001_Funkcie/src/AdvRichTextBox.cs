@@ -135,7 +135,7 @@ namespace Funkcie
                 bool blok = false;
                 foreach (System.Text.RegularExpressions.Match m in System.Text.RegularExpressions.Regex.Matches(value ?? "", @"(?<!\\)\\(pard|par|ql|qc|qr|qj)(?![a-z])"))
                     if (m.Groups[1].Value != "par") blok = m.Groups[1].Value == "qj";
-                    else if (blok) qj.Add(odsek++); else odsek++;
+                    else { if (blok) qj.Add(odsek); odsek++; }
                 if (blok) qj.Add(odsek);
                 string[] odseky = Text.Split('\n');
                 for (int i = 0, zaciatok = 0; i < odseky.Length; zaciatok += odseky[i++].Length + 1)
