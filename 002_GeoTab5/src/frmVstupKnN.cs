@@ -32,6 +32,7 @@ namespace GeoTab5
         private GtHlavFnc gtfn = new GtHlavFnc();
         private clsEnterPoint iskn = new clsEnterPoint();
         private bool novy;
+        private bool nsAktivna;   // the grid last worked in was the new state: Diely and Stavby act on its parcel
 
         public frmVstupKnN()
         {
@@ -62,6 +63,8 @@ namespace GeoTab5
             btnVymazatNs.Click += (s, e) => Vymaz(bsParNs, taParNs, dsVstupy1.PARCELA_NS);
             btnDiely.Click += (s, e) => Diely();
             btnStavby.Click += (s, e) => Stavby();
+            dgvDs.Enter += (s, e) => nsAktivna = false;
+            dgvNs.Enter += (s, e) => nsAktivna = true;
             btnPridelene.Click += (s, e) => MessageBox.Show(gtfn.getPridelPc(GeoTab.cisKu.ToString(), ""), Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
             tbParcDs.Leave += (s, e) => { if (novy) Iskn(); };
             tbDrpDs.DoubleClick += (s, e) => tbDrpDs.Text = Druh(tbDrpDs.Text);
@@ -225,7 +228,7 @@ namespace GeoTab5
         /// <summary>Diely zvolenej parcely: doterajšieho stavu (DsNs 1), inak nového stavu.</summary>
         private void Diely()
         {
-            bool nsStrana = dgvNs.Focused || bsParDs.Current == null;
+            bool nsStrana = nsAktivna || bsParDs.Current == null;
             DataRowView r = (nsStrana ? bsParNs.Current : bsParDs.Current) as DataRowView;
             if (r == null) return;
             frmZmeny fz = new frmZmeny((byte)(nsStrana ? 2 : 1), r["cpan"].ToString(), nsStrana ? ParcelyDs() : ParcelyNs(), r["cpa"].ToString(), 1, r["vym"] == DBNull.Value ? 0 : (int)r["vym"]);
@@ -236,7 +239,12 @@ namespace GeoTab5
 
         private void Stavby()
         {
-            frmStavby fs = new frmStavby((byte)(dgvNs.Focused ? 2 : 1), ParcelyDs(), ParcelyNs());
+            IList ds = ParcelyDs(), ns = ParcelyNs();
+            DataRowView d = bsParDs.Current as DataRowView, n = bsParNs.Current as DataRowView;
+            frmStavby fs = new frmStavby((byte)(nsAktivna ? 2 : 1), ds, ns);
+            // frmStavby filters by its parcel boxes when it loads; they open on the current parcels.
+            if (d != null) fs.BindingContext[ds].Position = ds.IndexOf(new { cpa = d.Row.Field<string>("cpa"), cpan = d.Row.Field<string>("cpan") });
+            if (n != null) fs.BindingContext[ns].Position = ns.IndexOf(new { cpa = n.Row.Field<string>("cpa"), cpan = n.Row.Field<string>("cpan"), pNsId = n["PARCELA_NS_Id"] });
             fs.ShowDialog(this);
             GeoTab.wasEdit = fs.wasEdited || GeoTab.wasEdit;
             if (!string.IsNullOrEmpty(fs.stavPoz)) tbPoznDot.Text = (tbPoznDot.Text + " " + fs.stavPoz).Trim();

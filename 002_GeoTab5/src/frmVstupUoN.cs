@@ -356,8 +356,9 @@ namespace GeoTab5
         private void dgvDs_RowEnter(object sender, DataGridViewCellEventArgs e)
         {
             DataGridViewRow row = dgvDs.Rows[e.RowIndex];
-            // dotCpan drives the NS row highlight in dgvNs_RowPrePaint.
-            dotCpan = row.Cells["cpanDs"].Value.ToString();
+            // dotCpan drives the NS row highlight in dgvNs_RowPrePaint. Mono's grid enters a row
+            // without a value while it removes a deleted one.
+            dotCpan = Convert.ToString(row.Cells["cpanDs"].Value);
             foundRow = bsParNs.Find("cpan", dotCpan);
             if (foundRow > -1) bsParNs.Position = foundRow;
         }
@@ -553,6 +554,7 @@ namespace GeoTab5
                         if (foundIndex > -1)
                         {
                             bsParNs.Position = foundIndex;
+                            dtRow2 = (dsVstupy.PARCELA_NSRow)((DataRowView)bsParNs.Current).Row;
                             this.addRecNs = false;
                         }
                         else

@@ -106,9 +106,16 @@ namespace GeoTab5.Tests
                     Assert.Equal(400, Order.Scalar("SELECT vym FROM PARCELA_NS WHERE cpan = '003000000002'"));
                     Assert.Equal("orná pôda", Ui.Get<TextBox>(f, "tbDrp").Text);
                     Ui.Call(f, "setPanels", (byte)1);
-                    Ui.Get<DataGridView>(f, "dgvDs").Rows[bsParDs.Position].Selected = true;
                     closer.Reply("Naozaj zmazať", DialogResult.Yes);
-                    Ui.Call(f, "btnDelete_Click", null, EventArgs.Empty);
+                    foreach (string cpan in new[] { "000450020005", "003000000002" })   // the first row, then the last
+                    {
+                        Ui.Get<DataGridView>(f, "dgvDs").Rows[bsParDs.Find("cpan", cpan)].Selected = true;
+                        Ui.Call(f, "btnDelete_Click", null, EventArgs.Empty);
+                        Ui.Pump();
+                    }
+                    Assert.Equal(0, Order.Scalar("SELECT COUNT(*) FROM PARCELA_NS WHERE cpan = '000450020005'"));
+                    Assert.Equal(0, Order.Scalar("SELECT COUNT(*) FROM PARCELA_DS WHERE cpan = '000450020005'"));
+                    Assert.Equal(0, Order.Scalar("SELECT COUNT(*) FROM VVextras"));
                     Assert.Equal(0, Order.Scalar("SELECT COUNT(*) FROM PARCELA_NS WHERE cpan = '003000000002'"));
                     Assert.Equal(0, Order.Scalar("SELECT COUNT(*) FROM PARCELA_DS WHERE cpan = '003000000002'"));
                     Assert.Equal(0, Order.Scalar("SELECT COUNT(*) FROM DIEL WHERE ds_cpan = '003000000002'"));
@@ -161,6 +168,12 @@ namespace GeoTab5.Tests
                     Assert.True(f.Uloz());
                     Assert.Equal(310, Order.Scalar("SELECT vym FROM PARCELA_NS WHERE cpan = '012400000001'"));
                     Assert.Equal("012340050001", Order.Scalar("SELECT ds_cpan FROM PARCELA_NS WHERE cpa = '1234/5'"));
+                    // Stavby opens on the saved parcel, not on the first one (1234/5 with its house)
+                    string stavby = null;
+                    closer.Answer = d => { if (d is frmStavby) stavby = Ui.Get<ComboBox>(d, "cmbParcDs").SelectedValue + " " + Ui.Get<DataGridView>(d, "dgvStavba").RowCount; return false; };
+                    Ui.Call(f, "Stavby");
+                    closer.Answer = d => false;
+                    Assert.Equal("012400000001 0", stavby);
                     f.btnNova.PerformClick();
                     f.tbParcDs.Text = "1240"; f.tbVymDs.Text = "300";
                     Assert.False(f.Uloz());
