@@ -91,6 +91,7 @@ namespace Funkcie
             // match against the DBF.
             SqlCeDataReader dataReaderSQL = cmdC.ExecuteReader();
             DataTable schemaSQL = dataReaderSQL.GetSchemaTable();
+            dataReaderSQL.Close();
 
             //  Open dbf file and select records            
             OleDbConnection cDBF = new OleDbConnection("Provider=VFPOLEDB.1;Data Source=" + zdrojDbfPath + ";");
@@ -153,6 +154,7 @@ namespace Funkcie
 
                 WriteToServer(dataReaderDBF, schemaSQL, conC, tabC);
                 cDBF.Close();
+                conC.Close();
                            
             return rsRet;
         }
@@ -291,14 +293,15 @@ namespace Funkcie
                                 {
                                     zzz = (int)zhoda[i, 2];
                                     // Source columns with no target column of the same name are
-                                    // skipped, and any per-value failure is ignored silently.
+                                    // skipped, and a value that fails is written as null, not
+                                    // left from the previous row.
                                     if ( zzz > -1)
                                     {
                                         xhodnota = rsZdroj[(int)zhoda[i, 1]];
                                         recordCiel.SetValue(zzz, xhodnota);
                                     }
                                 }
-                                catch { }
+                                catch { recordCiel.SetValue((int)zhoda[i, 2], DBNull.Value); }
                             }
                             rsCiel.Insert(recordCiel, DbInsertOptions.PositionOnInsertedRow);
                         }
@@ -356,7 +359,7 @@ namespace Funkcie
                                             recordCiel.SetValue(zzz, xhodnota);
                                         }
                                     }
-                                    catch { }
+                                    catch { recordCiel.SetValue((int)zhoda[i, 2], DBNull.Value); }   // not the previous row's value
                                 }
                   
                                 rsCiel.Insert(recordCiel);
@@ -467,10 +470,10 @@ namespace Funkcie
         public string SqlCeToDataSet(string conStr, DataSet dset)
         {
             string zz = string.Empty;
+            SqlCeConnection connection = new SqlCeConnection(conStr);
             try
             {
                 DataTable dt = new DataTable("ceTables");
-                SqlCeConnection connection = new SqlCeConnection(conStr);
                 connection.Open();
                 // Lists every table in the compact database; each one is loaded whole into a
                 // DataTable of the same name.
@@ -493,6 +496,7 @@ namespace Funkcie
             {
                 zz = "Chyba pri vytvorení Datasetu pre import: " + e.Message;
             }
+            connection.Close();
             return zz;
         }
 
@@ -678,7 +682,8 @@ namespace Funkcie
 
         /// <summary>
         /// Copies every reader row into ldestTableName through an updatable result set, matching
-        /// columns by position rather than by name.
+        /// columns by position rather than by name; target columns whose schemaTable row has no
+        /// dbColName are skipped in the reader.
         /// </summary>
         public void WriteToServer(IDataReader reader,
                                          DataTable schemaTable,
@@ -712,12 +717,18 @@ namespace Funkcie
 
                             for (int i = 0; i < fieldCount; i++)
                             {
-                                // nullOffset stays 0 here, so target field i always reads reader
-                                // column i.
+                                // A target column that the source lacks (no dbColName) is left out
+                                // of the reader's columns, so the later fields read one column
+                                // further back.
                                 int zzz = i - nullOffset;
                                 // Null or DBNull source values make the field take its column
                                 // default instead of being written.
-                                if (reader[zzz] != null && reader[zzz].GetType() != typeof(DBNull))
+                                if (schemaTable.Rows[i]["dbColName"] == DBNull.Value)
+                                {
+                                    record.SetDefault(i);
+                                    nullOffset++;
+                                }
+                                else if (reader[zzz] != null && reader[zzz].GetType() != typeof(DBNull))
                                 {
                                     record.SetValue(i, reader[zzz]);
                                 }

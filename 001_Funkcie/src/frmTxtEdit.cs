@@ -71,7 +71,7 @@ namespace Funkcie
             this.Width = panelPage.Width + 16;
 
             panelPage.AutoScroll = true;
-            panelPage.AutoScrollMargin = new Size(initMargins, panelPage.AutoScrollMargin.Width);
+            panelPage.AutoScrollMargin = new Size(initMargins, initMargins);
             rtbAdvTextedit.Anchor = AnchorStyles.Bottom | AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
             panelPage.Anchor = AnchorStyles.Bottom | AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
 
@@ -225,8 +225,13 @@ namespace Funkcie
             // error straight away and keeps the previous margin.
             if (Int32.TryParse(tsTbMargin.Text, out mrg))
             {
-                // Only values below 50 mm are accepted; screen and print margins are kept equal.
-                if (mrg < 50)
+                // Only values from 0 to below 50 mm are accepted; screen and print margins are kept
+                // equal.
+                if (mrg < 0)
+                {
+                    mes = "Zadajte hodnotu od 0 do 50 mm.";
+                }
+                else if (mrg < 50)
                 {
                     okraje = mrg;
                     prntMarg = mrg;
@@ -263,10 +268,12 @@ namespace Funkcie
         {
             try
             {
-                // SelectionFont is null when the selection mixes fonts, and Convert.ToByte throws
-                // for sizes over 255; both end in the catch below.
+                // SelectionFont is null when the selection mixes fonts; Convert.ToByte throws for
+                // sizes over 255, which ends in the catch below.
                 if (rtbAdvTextedit.SelectionStart + rtbAdvTextedit.SelectionLength < rtbAdvTextedit.TextLength)
                 {
+                    // A selection over differently formatted runs has no single font to show.
+                    if (rtbAdvTextedit.SelectionFont == null) return;
                     tsBtnBold.Checked = rtbAdvTextedit.SelectionFont.Bold;
                     tsBtnItal.Checked = rtbAdvTextedit.SelectionFont.Italic;
                     tsBtnUnderlin.Checked = rtbAdvTextedit.SelectionFont.Underline;

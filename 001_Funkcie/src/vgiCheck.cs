@@ -186,7 +186,7 @@ namespace Funkcie
                         if (l == k)
                         {
                             string objName = splitted[1].Trim().ToUpper();
-                            if (vzrVrstvy.Contains(objName))
+                            if ((sepCdbk + vzrVrstvy + sepCdbk).Contains(sepCdbk + objName + sepCdbk))
                             {
                                 i = chkObjekt(i);
                             }
@@ -221,15 +221,16 @@ namespace Funkcie
                 entryLn = lines[i].Trim();
                 if (!string.IsNullOrEmpty(entryLn))
                 {
-                    key = entryLn.Substring(0, 2).ToUpper();
+                    key = entryLn.Length < 2 ? entryLn.ToUpper() : entryLn.Substring(0, 2).ToUpper();
                     if (key == "&V")  // key je prve slovo riadku
                     {
                         string[] splitted;
                         splitted = entryLn.Split(ch);
                         string txt1, txt2;
                         txt1 = splitted[1];
-                        // Only the first 6 characters of the name are compared, ignoring case.
-                        if (txt1.Substring(0, 6).ToUpper() != NameVgi.Substring(0, 6).ToUpper())
+                        // Only the first 6 characters of the name are compared, ignoring case; a
+                        // shorter name is compared whole.
+                        if (txt1.Substring(0, Math.Min(6, txt1.Length)).ToUpper() != NameVgi.Substring(0, Math.Min(6, NameVgi.Length)).ToUpper())
                         {
                             msg = "Chybný názov súboru (" + txt1 + ") vo vete hlavičky výkresu, prvých 6 znakov má byť (" + NameVgi + "). ";
                             errList.Add(msg);
@@ -369,13 +370,12 @@ namespace Funkcie
                     // ",A,B,". The check below looks for ",NAME,", so one tag cannot match inside
                     // another.
                     dbks = dbks + tag + sepCdbk;
-                    // Any later &A with another tag clears par1txt. The parcel number therefore
-                    // counts only if its attribute is the last &A before the &L records.
+                    // Other &A tags leave par1txt as it is, so the parcel number counts wherever
+                    // its attribute stands before the &L records.
                     if (tag == parcTxt)  // atribút obsahujúci text číslo parcely
                     {
                         par1txt = upr.cpVgi2Txt(val);
                     }
-                    else { par1txt = ""; }
                 }
                 if (errHead == "&L")
                 {
@@ -644,9 +644,14 @@ namespace Funkcie
                 long posVym = vypocetVym(txtParc1, drn, objName);
                 // posVym is split into whole units and the remaining hundredths. Example: 123456
                 // gives vymVgi 1235 (1234.56 rounded away from zero) and vymFrag 56.
-                int vymVgi1 = (int)Math.Round(((decimal)posVym / 100), 0, MidpointRounding.AwayFromZero);
-                drVym["vymVgi"] = vymVgi1;
-                drVym["vymFrag"] = Convert.ToByte(posVym % 100);
+                // posVym -1 (coordinates not read, already reported) leaves both unset, so the
+                // deviation check below skips the parcel.
+                if (posVym >= 0)
+                {
+                    int vymVgi1 = (int)Math.Round(((decimal)posVym / 100), 0, MidpointRounding.AwayFromZero);
+                    drVym["vymVgi"] = vymVgi1;
+                    drVym["vymFrag"] = Convert.ToByte(posVym % 100);
+                }
 
                 
                 if (dr != null)

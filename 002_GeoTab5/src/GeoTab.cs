@@ -816,7 +816,7 @@ namespace GeoTab5
 						// zápis .gt5....
 						string zaps = HlFn.SaveXml(ulPa, gt5x, 1);
 						wasEdit=false;
-						tsLblOznam.Text = String.Format(saveFileName+".GT5 zapísaný na disk : {0}", zaps);
+						tsLblOznam.Text = String.Format("{0}.GT5 zapísaný na disk : {1}", saveFileName, zaps);
 					}else{
 						MessageBox.Show("Program alebo modul programu nie je licencovaný.", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
 					}
@@ -964,7 +964,7 @@ namespace GeoTab5
 		{//http://www.syncfusion.com/resources/techportal/details/windowsforms/blog/when-mouse-scrolling-fails-to-work
 			if (m.Msg == 0x20a)
 			{//mouse scroll method
-				Point pos = new Point(m.LParam.ToInt32() & 0xffff, m.LParam.ToInt32() >> 16);
+				Point pos = new Point((short)(m.LParam.ToInt64() & 0xffff), (short)((m.LParam.ToInt64() >> 16) & 0xffff));   // signed screen coordinates
 				IntPtr hWnd = WindowFromPoint(pos);
 				if (hWnd != IntPtr.Zero && hWnd != m.HWnd && System.Windows.Forms.Control.FromHandle(hWnd) != null)
 				{

@@ -98,10 +98,10 @@ namespace GeoTab5
 
             XmlDocumentType docType = xmlDoc.CreateDocumentType("ROOT", null, fulTem, null);
 
-            // The DOCTYPE must come after the first child, which is expected to be the XML
-            // declaration. A document without a declaration would get the DOCTYPE after the root
-            // element.
-            xmlDoc.InsertAfter(docType, xmlDoc.FirstChild);
+            // The DOCTYPE goes before the root element, after any XML declaration; one the file
+            // already declares is replaced.
+            if (xmlDoc.DocumentType != null) xmlDoc.ReplaceChild(docType, xmlDoc.DocumentType);
+            else xmlDoc.InsertBefore(docType, xmlDoc.DocumentElement);
 
             // The document is re-read from its serialized text, because only a fresh reader
             // applies DTD validation with the injected DOCTYPE.
@@ -436,9 +436,8 @@ namespace GeoTab5
             catch (Exception exc)
             {
                 strErr = strErr + exc.Message + " ";
-                // Even after an error, whatever was read is written to the database, and the
-                // exception text is returned.
-                FillSqlCe(Properties.Settings.Default.GPdataConStr, dsGp);
+                // After an error the working data is left as it was, and the exception text is
+                // returned.
                 return strErr;
             }
 
@@ -1289,13 +1288,13 @@ namespace GeoTab5
                                 nsVym = (int)rs[oNsVym];
                                 rs.SetInt32(oRozdiel, nsVym - sumVym);
 
-                                if (riesena == riesenaOld)
-                                {
-                                    rs.SetString(oNsNadob, "detto");
-                                }
-                                else if (riesena == 0)
+                                if (riesena == 0)
                                 {
                                     rs.SetString(oNsNadob, "doterajší");
+                                }
+                                else if (riesena == riesenaOld)
+                                {
+                                    rs.SetString(oNsNadob, "detto");
                                 }
                                 else
                                 {
@@ -2014,6 +2013,8 @@ namespace GeoTab5
                 createStr = createStr.Replace("Int32", "integer");
                 createStr = createStr.Replace("Int16", "smallint");
                 createStr = createStr.Replace("DateTime", "datetime");
+                createStr = createStr.Replace("Boolean", "bit");
+                createStr = createStr.Replace("Double", "float");
 
                 cmd.CommandText = createStr;
 

@@ -492,8 +492,8 @@ namespace GeoTab5
             while (dr.Read())
             {
                 bola = "";
-                // The cast expects drn as a byte and throws on null.
-                povodP = (byte)dr["drn"];
+                // A parcel without an origin code is taken as C-Kn.
+                povodP = dr["drn"] == DBNull.Value ? 1 : (byte)dr["drn"];
                 if ((int)dr["pocdiel"] == 0)
                 {
                     // The labels are Pk for 5, E-Kn for 2, and C-Kn for everything else.

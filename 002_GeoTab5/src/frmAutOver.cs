@@ -230,7 +230,8 @@ namespace GeoTab5
         {
             try
             {
-                drCis = dtZoz.Rows[lbxVyber.SelectedIndex];
+                // The list shows the rows that are not deleted, so its item gives the row.
+                drCis = ((DataRowView)lbxVyber.SelectedItem).Row;
                 // ico goes back to the caller as text, matching how newAutOv reads it with
                 // ToString.
                 drAov2["ico"] = drCis["ico"].ToString();

@@ -41,7 +41,8 @@ namespace GeoTab5
       daUdaj.Fill(dtZdroj);
 
       setDataSource();
-      if (!String.IsNullOrEmpty(udaj1)) cmbVyber.SelectedIndex = AddItem(udaj1);
+      // A value already in the list is selected as it is; only a new one goes through AddItem.
+      if (!String.IsNullOrEmpty(udaj1)) cmbVyber.SelectedIndex = cmbVyber.FindStringExact(udaj1) > -1 ? cmbVyber.FindStringExact(udaj1) : AddItem(udaj1);
       tbUdaj.Text = cmbVyber.Text;
     }
 

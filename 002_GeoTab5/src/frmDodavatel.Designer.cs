@@ -472,6 +472,7 @@ namespace GeoTab5
         private void btnDel_Click(object sender, EventArgs e)
         {
             int ss = lbxVyber.SelectedIndex;
+            if (ss < 0) return;
             DataRow dd = dtZoz.Rows.Find(lbxVyber.SelectedValue);
             dd.Delete();
             lbxVyber.Refresh();
@@ -492,8 +493,16 @@ namespace GeoTab5
                 }
             }
             int ss = lbxVyber.SelectedIndex;
-            da.Update(dtZoz);
-            dtZoz.AcceptChanges();
+            try
+            {
+                da.Update(dtZoz);
+                dtZoz.AcceptChanges();
+            }
+            catch (Exception ex)
+            {
+                // The edits stay in the list, so they can be corrected and saved again.
+                MessageBox.Show(ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
             lbxVyber.SelectedIndex = ss;   // Mono's bound list drops its selection here
         }
 
@@ -532,7 +541,7 @@ namespace GeoTab5
             {
                 if (lbxVyber.SelectedIndex > -1)
                 {
-                    drCis = dtZoz.Rows[lbxVyber.SelectedIndex];
+                    drCis = ((DataRowView)lbxVyber.SelectedItem).Row;   // the list leaves deleted rows out
                     drDod = drCis;
                 }
                 try
@@ -558,7 +567,7 @@ namespace GeoTab5
         {
             if (btnLogo.Tag != DBNull.Value)
             {
-                string pathF = btnLogo.Tag.ToString();
+                string pathF = Path.Combine(AppDomain.CurrentDomain.GetData("DataDirectory").ToString(), "Gt5Img", btnLogo.Tag.ToString());
                 if (File.Exists(pathF))
                 {
                     openFileDialog1.InitialDirectory = Path.GetDirectoryName(pathF);

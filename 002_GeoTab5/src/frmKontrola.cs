@@ -379,7 +379,7 @@ namespace GeoTab5
                     // IndexOf gives -1 and the whole string goes to the results.
                     stemp = kontr.chkVgi(mierkaKN, tbMierkaKn.Text, tbMierkaUO.Text, 1,tbVgiFileCkn.Text);
                     int yy = stemp.IndexOf(glue);
-                    if (yy > 0) mes += stemp.Substring(0, yy-1);
+                    if (yy > 0) mes += stemp.Substring(0, yy);
                     resKN += stemp.Substring(yy + 1);
 
                 }
@@ -407,7 +407,7 @@ namespace GeoTab5
                 {
                     stemp = kontr.chkVgi(mierkaKN, tbMierkaUO.Text,tbMierkaUO.Text, 2,tbVgiFileUo.Text);
                     int yy = stemp.IndexOf(glue);
-                    if (yy > 0) mes += stemp.Substring(0, yy-1);
+                    if (yy > 0) mes += stemp.Substring(0, yy);
                     // Assigning rather than appending keeps the C-KN results already printed in
                     // section 7 out of section 8.
                     resKN = stemp.Substring(yy + 1);
@@ -444,7 +444,7 @@ namespace GeoTab5
                 {
                     stemp = kontr.chkBradarix(mierkaKN, tbMierkaUO.Text, tbMierkaUO.Text, lcku, lnku);
                     int yy = stemp.IndexOf(glue);
-                    if (yy > 0) mes += stemp.Substring(0, yy-1);
+                    if (yy > 0) mes += stemp.Substring(0, yy);
                     resKN = stemp.Substring(yy + 1);
                     areErr = (mes == "") ? areErr : true;
                 }
@@ -859,6 +859,12 @@ namespace GeoTab5
                     res1 = "Poštu sa nepodarilo odoslať: " + inner1;
                 }
 
+            }
+            finally
+            {
+                // Releases the attachment, so the protocol file can be saved again.
+                email.Dispose();
+                SmtpServer.Dispose();
             }
 
 

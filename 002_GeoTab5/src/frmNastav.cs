@@ -578,8 +578,8 @@ namespace GeoTab5
                 tbFirma.Tag = f.dodProperty["ico"];
 
                 // Refreshes the prefix so a checked IČO box picks up the new ico in the job
-                // number.
-                chbIcoz_CheckedChanged(this, EventArgs.Empty);
+                // number; a prefix typed with the box unchecked stays.
+                if (chbIcoz.Checked) chbIcoz_CheckedChanged(this, EventArgs.Empty);
 
                 // Zapis/Update do sql - vyhotovitel a adresa
                 storeDod(f.dodProperty);
@@ -804,8 +804,9 @@ namespace GeoTab5
             }
             else
             {
+                // With no number zlozGpc leaves out the '/', so what is left is the year.
                 tbCisz.Text = "";
-                tbRokz.Text = "";
+                tbRokz.Text = gpc;
             }
         }
 

@@ -184,6 +184,8 @@ namespace GeoTab5 {
                 stavDsPoz = string.Format("Na parcele {0} je zapísaná stavba {1}.", cmbParcDs.Text.Trim(), stavPopis+stavCpac);
             }
 
+            // A new row that fails the checks is not left in the table.
+            if (newRec && errText != "" && dtRow1.RowState == DataRowState.Added) dsVstupyStvb.STAVBA.Rows.Remove(dtRow1);
             return errText;
         }
 
@@ -215,6 +217,7 @@ namespace GeoTab5 {
                     }
                     catch (Exception ee) {
                         MessageBox.Show("Chyba zápisu riadku.\n" + ee.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        return;   // the row stays unsaved, to be corrected and saved again
                     }
                     dsVstupyStvb.STAVBA.AcceptChanges();
 

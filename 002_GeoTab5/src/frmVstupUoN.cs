@@ -317,12 +317,16 @@ namespace GeoTab5
 
         private void dgvDs_Enter(object sender, EventArgs e)
         {
+            // Entering a grid shows its current row in the boxes, so an add still pending ends.
+            addRecDs = addRecNs = addRecExt = false;
             setPanels(1);
             this.bsParDs_CurrentChanged(this, EventArgs.Empty);
         }
 
         private void dgvNs_Enter(object sender, EventArgs e)
         {
+            addRecDs = addRecNs = addRecExt = false;
+            setPanels(2);
             this.bsParNs_CurrentChanged(this, EventArgs.Empty);
         }
 
@@ -334,6 +338,7 @@ namespace GeoTab5
 
         private void pnlNs_MouseClick(object sender, System.Windows.Forms.MouseEventArgs e)
         {
+            setPanels(2);
         }
 
         private void dgvNs_RowPrePaint(object sender, DataGridViewRowPrePaintEventArgs e)
@@ -635,11 +640,15 @@ namespace GeoTab5
                 // Reload VVextras after a new extras row was written; load errors are ignored.
                 if (addRecExt) { try { taExtras.Fill(dsVstupy1.VVextras); } catch { } }
             }
-            // The flags are reset whether or not the row was saved, so the next click edits the
-            // current rows.
-            addRecDs = false;
-            addRecNs = false;
-            addRecExt = false;
+            // The flags are reset once the DS input was taken, so the next click edits the
+            // current rows; a new row whose DS input failed is still added on the next click,
+            // until a grid is entered.
+            if (validDs1)
+            {
+                addRecDs = false;
+                addRecNs = false;
+                addRecExt = false;
+            }
             GeoTab.wasEdit = true;
             sumTables();
         }

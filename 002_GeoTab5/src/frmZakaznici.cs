@@ -248,9 +248,15 @@ namespace GeoTab5
       SQLiteCommand cmd1 = conLite.CreateCommand();
       cmd1.CommandText = "Select Max(Id) From Zakaznici";
       conLite.Open();
-      object obj = cmd1.ExecuteScalar();
-      newIco = obj == System.DBNull.Value ? idMin : Convert.ToInt32(obj);
-      conLite.Close();
+      try
+      {
+        object obj = cmd1.ExecuteScalar();
+        newIco = obj == System.DBNull.Value ? idMin : Convert.ToInt32(obj);
+      }
+      finally { conLite.Close(); }
+      // Rows added and not yet saved count as well.
+      object unsaved = dtZoz.Compute("Max(id)", "");
+      if (unsaved != System.DBNull.Value) newIco = Math.Max(newIco, Convert.ToInt32(unsaved));
       // Ids below 100000000 are ignored, so internal ids always start above it: max 12345 gives
       // 100000001, max 100000005 gives 100000006, and an empty table gives 100000001.
       newIco = newIco < idMin ? idMin + 1 : newIco + 1;
@@ -396,14 +402,22 @@ namespace GeoTab5
           conLite.Open();
           // All moves are committed together, once every selected customer has been updated.
           SQLiteTransaction trx = conLite.BeginTransaction();
-          // Items are DataRowView because the list is bound to bsObj.
-          foreach (DataRowView drv in lbxVyber.SelectedItems)
+          try
           {
-            cmd1.Parameters[0].Value = drv["Id"];
-            cmd1.ExecuteNonQuery();
+            // Items are DataRowView because the list is bound to bsObj.
+            foreach (DataRowView drv in lbxVyber.SelectedItems)
+            {
+              cmd1.Parameters[0].Value = drv["Id"];
+              cmd1.ExecuteNonQuery();
+            }
+            trx.Commit();
           }
-          trx.Commit();
-          conLite.Close();
+          finally
+          {
+            // A failed move is rolled back and the connection is free again.
+            trx.Dispose();
+            conLite.Close();
+          }
           readKniha = true;
         }
       }

@@ -512,7 +512,7 @@ namespace GeoTab5
                     flag = false;
                     MessageBox.Show("Chyba údajov z roztváracieho zoznamu.", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 }
-                if (newRec)
+                if (newRec && flag)
                 {
                     try
                     {

@@ -361,24 +361,25 @@ namespace BRADARIX
             DataTable dtRead = new DataTable(tableName);
             // Unlike the other methods, this check uses the area number followed by chkVal, not
             // the data path. If the area is wrong, the table comes back empty and no message is
-            // shown. If the connection or query fails, the connection is left open because there
-            // is no try/finally.
+            // shown. If the connection or query fails, the using block closes the connection.
             if (clsPodpora.chkPsw(psw, cku + chkVal))
             {
                 if (cku == cisKu)
                 {
-                    SqlCeConnection DBconn = new SqlCeConnection(Properties.Settings.Default.CodebooksKNConnectionString);
-                    SqlCeCommand cmd = DBconn.CreateCommand();
-                    // The table and field names come from the caller, so each one is
-                    // bracket-quoted and any "]" is doubled to keep the name as a single
-                    // identifier.
-                    cmd.CommandText = "Select " + quoteFieldList(fldList) + " From [" + (tableName ?? "").Replace("]", "]]") + "]";
-                    DBconn.Open();
-                    SqlCeDataReader rdr;
-                    rdr = cmd.ExecuteReader();
-                    dtRead.Load(rdr);
-                    rdr.Close();
-                    DBconn.Close();
+                    using (SqlCeConnection DBconn = new SqlCeConnection(Properties.Settings.Default.CodebooksKNConnectionString))
+                    {
+                        SqlCeCommand cmd = DBconn.CreateCommand();
+                        // The table and field names come from the caller, so each one is
+                        // bracket-quoted and any "]" is doubled to keep the name as a single
+                        // identifier.
+                        cmd.CommandText = "Select " + quoteFieldList(fldList) + " From [" + (tableName ?? "").Replace("]", "]]") + "]";
+                        DBconn.Open();
+                        SqlCeDataReader rdr;
+                        rdr = cmd.ExecuteReader();
+                        dtRead.Load(rdr);
+                        rdr.Close();
+                        DBconn.Close();
+                    }
                 }
             }
             else
@@ -558,8 +559,8 @@ namespace BRADARIX
 
 
         /// <summary>
-        /// Runs on a worker thread, yet it sets lblStatusParent text, image and tag directly and
-        /// shows a message box. The status label is a control owned by the host's UI thread.
+        /// Runs on a worker thread. The status label is a control owned by the host's UI thread,
+        /// so RunWorkerCompleted shows the result on it.
         /// </summary>
         private void backWrkReadData_DoWork(object sender, DoWorkEventArgs e)
         {
@@ -579,22 +580,8 @@ namespace BRADARIX
             // switches to this cadastral area even when the load had errors.
             e.Result = fnc.Kn2Resultset(cku, dataPath, fmt, filNm, bwAsync);
             string eRet = e.Result.ToString();
-
-
-            if (eRet == "")
-            {
-                lblStatusParent.Text = "Databáza ISKN pripojená - " + kuName + " (" + cku + ")";
-                lblStatusParent.Image = Properties.Resources.OK_16x16;
-                Properties.Settings.Default.Errors = "";
-            }
-            else
-            {
-                lblStatusParent.Tag = "Priebeh načítania ISKN: \n" + eRet;
-                lblStatusParent.Text = "Databáza ISKN - pripojenie s chybami - " + kuName + " (" + cku + ")";
-                lblStatusParent.Image = Properties.Resources.Warning_16x16;
-                MessageBox.Show(eRet, mestit, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                Properties.Settings.Default.Errors = eRet;
-            }
+            loadedKu = kuName + " (" + cku + ")";
+            Properties.Settings.Default.Errors = eRet;
 
             // These settings are written only after the load returns, and only when the source
             // was there to be read. Until then CisloKU still holds the previous area, so calls
@@ -621,14 +608,32 @@ namespace BRADARIX
         }
 
         /// <summary>
-        /// Runs even if DoWork threw. Any exception in DoWork is not checked here, so it is
-        /// silently lost.
+        /// Runs on the host's UI thread even if DoWork threw; an exception from DoWork is shown.
         /// </summary>
         private void backWrkReadData_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             progBarParent.Value = 100;
             progBarParent.Visible = false;
+            if (e.Error != null)
+            {
+                MessageBox.Show(e.Error.Message, mestit, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
+            string eRet = e.Result.ToString();
+            if (eRet == "")
+            {
+                lblStatusParent.Text = "Databáza ISKN pripojená - " + loadedKu;
+                lblStatusParent.Image = Properties.Resources.OK_16x16;
+            }
+            else
+            {
+                lblStatusParent.Tag = "Priebeh načítania ISKN: \n" + eRet;
+                lblStatusParent.Text = "Databáza ISKN - pripojenie s chybami - " + loadedKu;
+                lblStatusParent.Image = Properties.Resources.Warning_16x16;
+                MessageBox.Show(eRet, mestit, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
+        string loadedKu = "";   // "name (number)" of the area being loaded, for the status label
         string stopMes = "Neoprávnené použitie.";
         public static string mestit = "ISKN modul";
 

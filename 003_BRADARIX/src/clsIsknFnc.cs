@@ -596,68 +596,75 @@ namespace BRADARIX
             // The loop starts at the field iline, which the caller sets to the line after
             // ..POLOZKY, not at the parameter iLn. It also moves iline past the ..KONTROLA line,
             // and readFpu resumes its group scan from there.
-            for (int i = iline; i < cntFpu; i++)
+            // The shared connection is closed even when a line fails to insert.
+            try
             {
-                if (i % 10 == 0)
+                for (int i = iline; i < cntFpu; i++)
                 {
-                    progLbl1 = "Položky FPU";
-                    progPerc1 = (i) * 100 / cntFpu;
-                    bw.ReportProgress(progPerc1, progLbl1);
-                }
-                string ln = arLines[i].TrimEnd();
-                if (ln.ToUpper().StartsWith("..KONTROLA"))
-                {
-                    iline = i + 1;
-                    break;
-                }
-                string[] val = ln.Split(c);
-                // Lines whose field count differs from the ..POLOZKY header are not inserted.
-                // Their 1-based line numbers are collected and returned as a message.
-                if (val.Length == arrHead.Length)
-                {
-                    for (int j = 0; j < rs.FieldCount; j++)
+                    if (i % 10 == 0)
                     {
-                        int fldOldIx = (int)fieldsNew[j, 2];
-                        int fldNewIx = (int)fieldsNew[j, 1];
-                        if (fldOldIx > -1)
+                        progLbl1 = "Položky FPU";
+                        progPerc1 = (i) * 100 / cntFpu;
+                        bw.ReportProgress(progPerc1, progLbl1);
+                    }
+                    string ln = arLines[i].TrimEnd();
+                    if (ln.ToUpper().StartsWith("..KONTROLA"))
+                    {
+                        iline = i + 1;
+                        break;
+                    }
+                    string[] val = ln.Split(c);
+                    // Lines whose field count differs from the ..POLOZKY header are not inserted.
+                    // Their 1-based line numbers are collected and returned as a message.
+                    if (val.Length == arrHead.Length)
+                    {
+                        for (int j = 0; j < rs.FieldCount; j++)
                         {
-                            object tmp = val[fldOldIx];
-                            try
+                            int fldOldIx = (int)fieldsNew[j, 2];
+                            int fldNewIx = (int)fieldsNew[j, 1];
+                            if (fldOldIx > -1)
                             {
-                                // The raw text is tried first. If the column rejects it, the '.'
-                                // decimal separator is swapped for the current culture's separator
-                                // and the value is set again, so a failure on the retry still
-                                // throws.
-                                record.SetValue(fldNewIx, tmp);
-                            }
-                            catch
-                            {
-                                tmp = tmp.ToString().Replace(decSepUser, decSepISKN);
-                                record.SetValue(fldNewIx, tmp);
-                            }
+                                object tmp = val[fldOldIx];
+                                try
+                                {
+                                    // The raw text is tried first. If the column rejects it, the '.'
+                                    // decimal separator is swapped for the current culture's separator
+                                    // and the value is set again, so a failure on the retry still
+                                    // throws.
+                                    record.SetValue(fldNewIx, tmp);
+                                }
+                                catch
+                                {
+                                    tmp = tmp.ToString().Replace(decSepUser, decSepISKN);
+                                    record.SetValue(fldNewIx, tmp);
+                                }
 
+                            }
                         }
+                        // This runs after the generic field copy so that cpatxt, which has no column
+                        // in the file, is filled in for every Parcely row. It needs both ordinals, so
+                        // the lookup above falls back to -1 when either column is missing.
+                        if (cpatxtOrd > -1 && cpaOrd > -1)
+                        {
+                            // The text parcel number is built from cpa times 100 (plus cpu for an E
+                            // parcel), the same form the dbf import uses. An empty or non-numeric cpa
+                            // value here makes ulong.Parse throw out of the import.
+                            int cpuIx = cpuOrd > -1 ? (int)fieldsNew[cpuOrd, 2] : -1;
+                            object tmp = Funkcie.Upravy.cpstr(ulong.Parse(val[(int)fieldsNew[cpaOrd, 2]]) * 100 + (cpuIx > -1 ? ulong.Parse(val[cpuIx]) : 0));
+                            record.SetValue(cpatxtOrd, tmp);
+                        }
+                        rs.Insert(record);
                     }
-                    // This runs after the generic field copy so that cpatxt, which has no column
-                    // in the file, is filled in for every Parcely row. It needs both ordinals, so
-                    // the lookup above falls back to -1 when either column is missing.
-                    if (cpatxtOrd > -1 && cpaOrd > -1)
+                    else
                     {
-                        // The text parcel number is built from cpa times 100 (plus cpu for an E
-                        // parcel), the same form the dbf import uses. An empty or non-numeric cpa
-                        // value here makes ulong.Parse throw out of the import.
-                        int cpuIx = cpuOrd > -1 ? (int)fieldsNew[cpuOrd, 2] : -1;
-                        object tmp = Funkcie.Upravy.cpstr(ulong.Parse(val[(int)fieldsNew[cpaOrd, 2]]) * 100 + (cpuIx > -1 ? ulong.Parse(val[cpuIx]) : 0));
-                        record.SetValue(cpatxtOrd, tmp);
+                        resu += ((i + 1).ToString() + ", ");
                     }
-                    rs.Insert(record);
-                }
-                else
-                {
-                    resu += ((i + 1).ToString() + ", ");
                 }
             }
-            conCdb.Close();
+            finally
+            {
+                conCdb.Close();
+            }
             if (resu != "")
             {
                 resu = "Nesúhlasí počet položiek v riadku dát a hlavičke skupiny v riadkoch: " + resu + " neprevzaté.";
@@ -754,7 +761,7 @@ namespace BRADARIX
                     eng.Shrink();
                     break;
             }
-
+            eng.Dispose();
         }
 
         public string getParcCsv(int drn, string valFind)

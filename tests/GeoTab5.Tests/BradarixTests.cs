@@ -70,11 +70,14 @@ namespace GeoTab5.Tests
             host.Controls.Add(strip);
             host.Show();
             int psw = int.Parse(clsPodpora.chkPsw(Cku + dir + "1"));
+            // the worker reports to this thread's message loop, as it does to the program's
+            var before = System.Threading.SynchronizationContext.Current;
+            System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             Assert.Equal("-1", ep.conectToData(psw, Cku, dir, 1, bar, lbl));
             var until = DateTime.Now.AddSeconds(30);
             while (bar.Visible && DateTime.Now < until) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
-            // The worker sets the status label itself while its queued progress reports may still
-            // repaint it, so the import is judged by the settings it saves.
+            System.Threading.SynchronizationContext.SetSynchronizationContext(before);
+            Assert.Equal("Databáza ISKN pripojená - Staré Mesto (" + Cku + ")", lbl.Text);   // after the last progress report
             Assert.Equal(Cku, BRADARIX.Properties.Settings.Default.CisloKU);
             Assert.Equal("", BRADARIX.Properties.Settings.Default.Errors);
             host.Close();

@@ -138,6 +138,9 @@ namespace GeoTab5.Tests
                 margin.Text = "60";
                 Ui.Pump();
                 Assert.Contains(closer.Seen, s => s.Contains("Prekročená maximálna hodnota 50 mm."));
+                margin.Text = "-5";
+                Ui.Pump();
+                Assert.Contains(closer.Seen, s => s.Contains("Zadajte hodnotu od 0 do 50 mm."));
                 margin.Text = "10";
                 Assert.Equal(10, Ui.Get<int>(f, "okraje"));
 
@@ -235,6 +238,22 @@ namespace GeoTab5.Tests
             bad.CheckVgi(Vgi("2000", "1234/5"));
             Assert.Contains(bad.errListProp, s => s.StartsWith("Mierka vo vete rozsahu výkresu (2000)"));
             Assert.Equal("Zadaný súbor neexistuje. ", bad.CheckVgi("/nie/je.vgi"));
+
+            // a note after the parcel number, a layer named only inside another's name, a short name in the header
+            string more = Vgi("1000", "1234/5");
+            var lines = System.IO.File.ReadAllLines(more).ToList();
+            lines.Insert(4, "&A POZN=1");
+            lines.Insert(lines.Count - 1, "&O PAR 2");
+            System.IO.File.WriteAllLines(more, lines);
+            var odd = new vgiCheck { NameVgi = "TEST01", mapaKnUo = 1, mapaCisNecis = 1, mierkaKN = "1000", mierkaUO = "2880", conCis = new SqlCeConnection(cis) };
+            odd.CheckVgi(more);
+            Assert.Equal("012340050001", odd.dtVgiVym.Rows[0]["cpan"]);
+            Assert.Contains(odd.errListProp, s => s.StartsWith("Objekt PAR 2") && s.Contains("Neznáma vrstva"));
+            lines[0] = "&V TE YX";
+            System.IO.File.WriteAllLines(more, lines);
+            var shortName = new vgiCheck { NameVgi = "TEST01", mapaKnUo = 1, mapaCisNecis = 1, mierkaKN = "1000", mierkaUO = "2880", conCis = new SqlCeConnection(cis) };
+            shortName.CheckVgi(more);
+            Assert.Contains(shortName.errListProp, s => s.StartsWith("Chybný názov súboru (TE)"));
         }
     }
 }

@@ -67,6 +67,7 @@ namespace GeoTab5.Tests
                     Ui.Get<Button>(f, "btnAcceptChanges").PerformClick();
                     Assert.Contains(closer.Seen, s => s.Contains("uplicit") || s.Contains("už použité"));
                     Assert.Equal(1, Order.Scalar("SELECT COUNT(*) FROM PARCELA_DS WHERE drn = 2"));
+                    Ui.Call(f, "dgvDs_Enter", null, EventArgs.Empty);   // back in the grid, to choose a row
 
                     // the parcel added while the screen is open: a part of it, then an edit, then its delete
                     var bsParDs = Ui.Get<BindingSource>(f, "bsParDs");
@@ -105,6 +106,26 @@ namespace GeoTab5.Tests
                     Assert.Equal(1, Order.Scalar("SELECT COUNT(*) FROM VVextras"));
                     Assert.Equal(400, Order.Scalar("SELECT vym FROM PARCELA_NS WHERE cpan = '003000000002'"));
                     Assert.Equal("orná pôda", Ui.Get<TextBox>(f, "tbDrp").Text);
+
+                    // a new parcel whose land type is refused, then mended: it is added, 300 stays
+                    Ui.Get<Button>(f, "btnAdd").PerformClick();
+                    Ui.Get<ComboBox>(f, "cmbPovod").SelectedValue = (byte)2;
+                    foreach (var tv in new[] { "tbParcDs=301", "tbVymDs=50", "tbDrpDs=12", "tbParcNs=301", "tbVymNs=50", "tbDrpNs=2" })
+                        Ui.Get<TextBox>(f, tv.Split('=')[0]).Text = tv.Split('=')[1];
+                    Ui.Get<Button>(f, "btnAcceptChanges").PerformClick();   // the question is answered no
+                    Ui.Get<TextBox>(f, "tbDrpDs").Text = "2";
+                    Ui.Get<Button>(f, "btnAcceptChanges").PerformClick();
+                    Assert.Equal(50, Order.Scalar("SELECT vym FROM PARCELA_DS WHERE cpan = '003010000002'"));
+                    Assert.Equal(600, Order.Scalar("SELECT vym FROM PARCELA_DS WHERE cpan = '003000000002'"));
+
+                    // from the new-state grid only the new state of 300 is written
+                    bsParDs.Position = bsParDs.Find("cpan", "003000000002");
+                    Ui.Pump();
+                    Ui.Call(f, "dgvNs_Enter", null, EventArgs.Empty);
+                    Ui.Get<TextBox>(f, "tbVymNs").Text = "410";
+                    Ui.Get<Button>(f, "btnAcceptChanges").PerformClick();
+                    Assert.Equal(410, Order.Scalar("SELECT vym FROM PARCELA_NS WHERE cpan = '003000000002'"));
+                    Assert.Equal(600, Order.Scalar("SELECT vym FROM PARCELA_DS WHERE cpan = '003000000002'"));
                     Ui.Call(f, "setPanels", (byte)1);
                     closer.Reply("Naozaj zmazať", DialogResult.Yes);
                     foreach (string cpan in new[] { "000450020005", "003000000002" })   // the first row, then the last
