@@ -52,6 +52,10 @@ namespace GeoTab5.Tests
                     Ui.Get<TextBox>(aover, "tbMno").Text = "Peter";
                     Ui.Get<TextBox>(aover, "tbPri").Text = "Overovateľ";
                     Ui.Get<Button>(aover, "btnAcceptChanges").PerformClick();
+                    Ui.Get<Button>(aover, "btnAdd").PerformClick();
+                    Ui.Get<TextBox>(aover, "tbCisOpr").Text = "1111/2018";
+                    Ui.Get<TextBox>(aover, "tbPri").Text = "Adamec";
+                    Ui.Get<Button>(aover, "btnAcceptChanges").PerformClick();
                     aover.Close();
                     Assert.Equal("Overovateľ", Order.Scalar("SELECT priezvisko FROM AoverCdb WHERE cislo_opravnenia = '1234/2019'"));
 
@@ -59,7 +63,16 @@ namespace GeoTab5.Tests
                     Assert.Equal("Staré Mesto", Pole(popis, "GP_POPIS_nku").Text);
                     Pole(popis, "GP_POPIS_clm").Text = "Bratislava 5-3/21";
                     ((DateTimePicker)Pole(popis, "AUT_OVER_datum")).Checked = true;
-                    closer.Answer = d => d is frmAutOver;
+                    closer.Answer = d =>
+                    {
+                        if (!(d is frmAutOver)) return false;
+                        // Adamec, listed above, is deleted unsaved; the chosen verifier is still returned
+                        var lb = Ui.Get<ListBox>(d, "lbxVyber");
+                        lb.SelectedValue = "1111/2018";
+                        Ui.Get<Button>(d, "btnDel").PerformClick();
+                        lb.SelectedValue = "1234/2019";
+                        return true;
+                    };
                     ((Button)popis.Controls.Find("btn_cislo_opravnenia", true).First()).PerformClick();
                     Assert.Equal("1234/2019", Pole(popis, "AUT_OVER_cislo_opravnenia").Text);
                     popis.btnUlozit.PerformClick();

@@ -115,8 +115,12 @@ namespace GeoTab5.Tests
                     var mesto = Ui.Get<TextBox>(f, "tbMesto");
                     mesto.Text = "Trnava";
                     mesto.DataBindings["Text"].WriteValue();
+                    Ui.Get<Button>(f, "btnAdd").PerformClick();   // a second one before saving takes the next id
+                    naz.Text = "Druhá s.r.o.";
+                    naz.DataBindings["Text"].WriteValue();
                     Ui.Get<Button>(f, "btnAcceptChanges").PerformClick();
                     Assert.Equal("Firma a.s.", Lite("SELECT meno FROM Zakaznici WHERE Id = 100000004"));
+                    Assert.Equal("Druhá s.r.o.", Lite("SELECT meno FROM Zakaznici WHERE Id = 100000005"));
                     Assert.Equal("Trnava", Lite("SELECT mesto FROM Zakaznici WHERE Id = 100000004"));
                     Assert.Equal(1, Convert.ToInt32(Lite("SELECT COUNT(*) FROM Zakaznici WHERE mesto = 'Trnava'")));
 
@@ -124,7 +128,7 @@ namespace GeoTab5.Tests
                     find.Text = "Skúšobná";
                     Assert.Equal(2, list.Items.Count);
                     find.Text = "";
-                    Assert.Equal(4, list.Items.Count);
+                    Assert.Equal(5, list.Items.Count);
                     Ui.Get<TextBox>(f, "tbFindIco").Text = "100000003";
                     Ui.Call(f, "tbFindIco_Leave", null, EventArgs.Empty);
                     Assert.Equal(100000003, list.SelectedValue);

@@ -89,7 +89,8 @@ namespace GeoTab5.Tests
                 Order.Exec("INSERT INTO PARCELA_NS (drn, cpa, vym, drp, pkk, NS_Id, riesena, cpan, ds_cpan) VALUES (1, '1234/7', 30, 12, 99, 0, 0, '012340070001', '012340050001')",
                            "UPDATE DIEL SET vym = 60 WHERE cdi = 1",
                            "UPDATE VYHOTOVIL SET datum = '" + DateTime.Today.AddDays(3).ToString("yyyy-MM-dd") + "'",
-                           "INSERT INTO STAVBA (ds_cpa, ds_cpan, pec, drs, zrus, PARCELA_NS_Id) SELECT '0', '0', 0, 10, 0, PARCELA_NS_Id FROM PARCELA_NS WHERE cpa = '1234/6'");
+                           "INSERT INTO STAVBA (ds_cpa, ds_cpan, pec, drs, zrus, PARCELA_NS_Id) SELECT '0', '0', 0, 10, 0, PARCELA_NS_Id FROM PARCELA_NS WHERE cpa = '1234/6'",
+                           "INSERT INTO PARCELA_DS (DS_Id, cpa, vym, drp, clv, cpan) VALUES (0, '77', 10, 7, '5', '000770000001')");   // no origin code
                 File.WriteAllText(vgi, File.ReadAllText(vgi).Replace("2000.00 1100.00 2100.00 1000", "2000.00 1100.00 2100.00 2000").Replace("T=", "T="));
                 using (var closer = new ModalCloser())
                 {
@@ -102,9 +103,10 @@ namespace GeoTab5.Tests
                     Assert.Contains("Neznámy kód spôsobu využívania pozemku (99)", prot);
                     Assert.Contains("je neskorší ako dnešný", prot);
                     Assert.Contains("Mierka vo vete rozsahu výkresu (2000)", prot);
+                    Assert.Contains("v doterajšom stave právna parcela C-Kn 77, z ktorej neodchádza žiadny diel", prot);
 
                     // a rerun after the faults are mended shows the sections clean again
-                    Order.Exec("DELETE FROM PARCELA_NS WHERE cpa = '1234/7'", "UPDATE DIEL SET vym = 70 WHERE cdi = 1", "DELETE FROM STAVBA WHERE ds_cpan = '0'",
+                    Order.Exec("DELETE FROM PARCELA_NS WHERE cpa = '1234/7'", "DELETE FROM PARCELA_DS WHERE cpa = '77'", "UPDATE DIEL SET vym = 70 WHERE cdi = 1", "DELETE FROM STAVBA WHERE ds_cpan = '0'",
                                "UPDATE VYHOTOVIL SET datum = '" + DateTime.Today.AddDays(-2).ToString("yyyy-MM-dd") + "'");
                     File.WriteAllText(vgi, File.ReadAllText(vgi).Replace("2100.00 2000", "2100.00 1000"));
                     Ui.Call(f, "button1_Click", null, EventArgs.Empty);

@@ -107,7 +107,16 @@ namespace GeoTab5.Tests
                     Ui.Call(f, "tbZpmz_Validating", null, new CancelEventArgs());
                     Assert.Contains(closer.Seen, s => s.Contains("Chybný formát čísla ZPMZ"));
                     Assert.Equal(0, Order.Scalar("SELECT zpmz FROM GP_POPIS"));
+
+                    // without a number the year stays when the form opens again
+                    Ui.Get<TextBox>(f, "tbCisz").Text = "";
+                    Ui.Get<TextBox>(f, "tbRokz").Text = DateTime.Now.Year.ToString();
+                    Ui.Call(f, "tbRokz_Leave", null, EventArgs.Empty);
+                    Assert.Equal("123-" + DateTime.Now.Year, Order.Scalar("SELECT gpc FROM GP_POPIS"));
                     f.Close();
+                    var again = Open(closer);
+                    Assert.Equal(DateTime.Now.Year.ToString(), Ui.Get<TextBox>(again, "tbRokz").Text);
+                    again.Close();
                 }
             }
         }
@@ -140,10 +149,15 @@ namespace GeoTab5.Tests
                         var row = dt.Rows.Find(0);
                         row["ico"] = 87654321; row["nazov"] = "Meračská kancelária"; row["ulica"] = "Hlavná"; row["cislo"] = "1"; row["mesto"] = "Trnava"; row["psc"] = "91701";
                         Ui.Get<Button>(d, "btnAcceptChanges").PerformClick();
+                        // the firm listed above it is deleted unsaved; the chosen one is still returned
+                        Ui.Get<ListBox>(d, "lbxVyber").SelectedValue = 11111110;
+                        Ui.Get<Button>(d, "btnDel").PerformClick();
                         Ui.Get<ListBox>(d, "lbxVyber").SelectedValue = 87654321;
                         return true;
                     };
+                    Ui.Get<TextBox>(f, "tbPrefixz").Text = "55";   // typed with the IČO box unchecked, it stays
                     Ui.Call(f, "btnFirm_Click", null, EventArgs.Empty);
+                    Assert.Equal("55", Ui.Get<TextBox>(f, "tbPrefixz").Text);
                     Assert.Equal(11111111, kept);
                     Assert.Equal(0, Order.Scalar("SELECT COUNT(*) FROM Dodavatel WHERE ico = 11111111"));
                     Assert.Equal("Meračská kancelária", Order.Scalar("SELECT nazov FROM Dodavatel WHERE ico = 87654321"));

@@ -113,6 +113,11 @@ namespace GeoTab5.Tests
                 Assert.Equal("", fn.ReadDataXml(gt5, Order.Xsd("GT5.xsd"), 1));
                 Assert.Equal("012340050001", Order.Scalar("SELECT ds_cpan FROM PARCELA_NS WHERE cpa = '1234/6'"));
                 Assert.Equal(800001, fn.getCku());
+                // a file cut short is reported and leaves the data read before
+                string cut = Path.Combine(dir, "kratka.gt5");
+                File.WriteAllText(cut, File.ReadAllText(gt5).Substring(0, 400));
+                Assert.NotEqual("", fn.ReadDataXml(cut, Order.Xsd("GT5.xsd"), 1));
+                Assert.Equal("012340050001", Order.Scalar("SELECT ds_cpan FROM PARCELA_NS WHERE cpa = '1234/6'"));
 
                 string chyba = fn.ValidateXmlXsd(Order.Data("SME0012_chyba.xml"), Order.Xsd("GP.xsd"));
                 Assert.Contains("[vlastnik]", chyba);

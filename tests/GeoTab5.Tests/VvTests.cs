@@ -41,9 +41,10 @@ namespace GeoTab5.Tests
                 {
                     Assert.Equal("frmVvKnTot", Zostavenie(closer));
                     // group 2: the new parcels with their parts; the difference is the parcel's area less its parts
-                    var g2 = Vv("SELECT ns_cpa, zm_cdi, zm_vym, rozdiel FROM VVtab1 WHERE skupina = 2 ORDER BY zm_cdi");
+                    var g2 = Vv("SELECT ns_cpa, zm_cdi, zm_vym, rozdiel, ns_nadob FROM VVtab1 WHERE skupina = 2 ORDER BY zm_cdi");
                     Assert.Equal(2, g2.Rows.Count);
                     Assert.Equal(0, g2.Rows[0]["rozdiel"]);
+                    Assert.Equal("doterajší doterajší", g2.Rows[0]["ns_nadob"] + " " + g2.Rows[1]["ns_nadob"]);   // no allocation solved: not "detto"
                     Assert.Equal(1, (int)Order.Scalar("SELECT COUNT(*) FROM VVtab1 WHERE skupina = 1 AND zm_cdi = 1"));
                     var view = new frmVvKnTot();   // the view lists each parcel's main row before its continuation, as the statement writes them
                     closer.Keep(view);
