@@ -1512,6 +1512,7 @@ namespace GeoTab5
                                         {
                                             drs = rdrStav[0].ToString();
                                         }
+                                        rdrStav.Close();
 
                                         rec.SetValue(vNsCpa, dtNs.Rows[nsIndex]["cpa"]);
                                         rec.SetValue(vNsCpan, dtNs.Rows[nsIndex]["cpan"]);
@@ -1574,6 +1575,7 @@ namespace GeoTab5
                                     rec.SetValue(dZmDscpan + 1, dsCpan);
                                     rec.SetInt32(vNsVym, 0);
                                 }
+                                rdrNs.Close();
                                 rec.SetInt32(vRozdiel, nsVym - (dsVym - sumDiel));
                             }
                             firstRow = true;
@@ -1632,6 +1634,7 @@ namespace GeoTab5
                                                 {
                                                     drs = rdrStav[0].ToString();
                                                 }
+                                                rdrStav.Close();
 
                                                 SqlCeUpdatableRecord recNs = rsVv.CreateRecord();
                                                 recNs.SetInt32(vSkupina, PsKn);
@@ -1666,6 +1669,7 @@ namespace GeoTab5
                                         {
                                             drs = rdrStav[0].ToString();
                                         }
+                                        rdrStav.Close();
 
                                         rec.SetValue(vNsCpa, dtNs.Rows[nsIndex]["cpa"]);
                                         rec.SetValue(vNsCpan, dtNs.Rows[nsIndex]["cpan"]);
@@ -3735,7 +3739,7 @@ namespace GeoTab5
 
                     object[] var = { diel };
 
-                    rss.Close();
+                    rsD.Close();   // the one opened for the part before
                     cmdD.SetRange(DbRangeOptions.Match, var, null);
                     rsD = cmdD.ExecuteResultSet(ResultSetOptions.Updatable | ResultSetOptions.Scrollable);
 

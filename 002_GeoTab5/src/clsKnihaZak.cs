@@ -145,6 +145,7 @@ namespace GeoTab5
       f1.ShowDialog();
       retArrS[0] = f1.idProperty.ToString();
       retArrS[1] = f1.nameProperty;
+      f1.Dispose();
 
       return retArrS;
     }

@@ -55,6 +55,7 @@ namespace GeoTab5
             // list is not sorted.
             frmCisGrid frmCisGrid = new frmCisGrid(connCDb,dtUz.Rows[cmbCis.SelectedIndex][1].ToString(), dtUz.Rows[cmbCis.SelectedIndex][0].ToString());
             frmCisGrid.ShowDialog();
+            frmCisGrid.Dispose();
 
             // Recorded after the dialog closes, whether or not rows changed; opening the same list
             // twice adds its table name twice.

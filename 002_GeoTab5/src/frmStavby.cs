@@ -377,6 +377,7 @@ namespace GeoTab5 {
             frmCiselnik2Cols frm = new frmCiselnik2Cols("drs", conn , tbDrs.Text, "kód", "popis", "drs", "popall", 850);
             frm.ShowDialog();
             tbDrs.Text = frm.udaj1Prop;
+            frm.Dispose();
         }
 
     }

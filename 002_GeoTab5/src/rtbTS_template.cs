@@ -489,6 +489,7 @@ namespace GeoTab5
             catch {
                 cis = "";
             }
+            dr.Dispose();
             conGp.Close();
 
             if (cis.Length > 0) {
@@ -1027,6 +1028,7 @@ namespace GeoTab5
                     dtaReader.ReadPrevious();
                 }
             }
+            dtaReader.Dispose();
             conGp.Close();
             return vysledok;
         }
