@@ -42,7 +42,8 @@ namespace GeoTab5
 
       setDataSource();
       // A value already in the list is selected as it is; only a new one goes through AddItem.
-      if (!String.IsNullOrEmpty(udaj1)) cmbVyber.SelectedIndex = cmbVyber.FindStringExact(udaj1) > -1 ? cmbVyber.FindStringExact(udaj1) : AddItem(udaj1);
+      int ind = cmbVyber.FindStringExact(udaj1);
+      if (!String.IsNullOrEmpty(udaj1)) cmbVyber.SelectedIndex = ind > -1 ? ind : AddItem(udaj1);
       tbUdaj.Text = cmbVyber.Text;
     }
 
