@@ -214,12 +214,13 @@ namespace GeoTab5 {
                 else {
                     try {
                         daStaSave.Update(new DataRow[] { dtRow });
+                        // Only a written row is marked saved; after a failure the reload below
+                        // shows what the database holds.
+                        dsVstupyStvb.STAVBA.AcceptChanges();
                     }
                     catch (Exception ee) {
                         MessageBox.Show("Chyba zápisu riadku.\n" + ee.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                        return;   // the row stays unsaved, to be corrected and saved again
                     }
-                    dsVstupyStvb.STAVBA.AcceptChanges();
 
                     // Fill clears and reloads the table, so the grid position is saved and
                     // restored to stay on the same building.
